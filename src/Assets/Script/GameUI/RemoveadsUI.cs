@@ -1,0 +1,77 @@
+using DG.Tweening;
+using Game;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class RemoveadsUI : MonoBehaviour,IUIManager
+{
+    UnityEngine.UI.Text keyText;
+    UnityEngine.UI.InputField inputfield;
+    [SerializeField]
+    UnityEngine.UI.Image bgnode;
+    public void SetBgColor(Color bgcolor)
+    {
+        bgnode.color = bgcolor;
+    }
+    public void Init()
+    {
+        var planeNode = transform.Find("plane").transform;
+         keyText = planeNode.Find("key").GetComponent<UnityEngine.UI.Text>();
+
+        var inputNode = planeNode.Find("inputNode").transform;
+        inputfield = inputNode.Find("InputField").GetComponent<UnityEngine.UI.InputField>();
+        var btnlistNode = planeNode.Find("btnlist").transform;
+        
+        Hide();
+    }
+
+    private void UdpateInfo()
+    {
+        keyText.text = string.Empty;
+    }
+    public void Show()
+    {
+    }
+    public void Hide()
+    {
+        gameObject.SetActive(false);
+    }
+
+    void Start()
+    {
+    }
+    public void BtnClickEvent(int nType)
+    {
+        if (nType != 0)
+        {
+            Hide();
+            return;
+        }
+        if (nType==0 && inputfield.text==string.Empty)
+        {
+            return;
+        }
+        int ret = 0;
+        int indexkey=Game.GameDataManager.ChengJiuM.GetKeyIndex();
+        string key=inputfield.text;
+        bool bfalg=GlobaleData.IsVaildCDK(indexkey,key);
+        if (bfalg)
+        {
+            Game.GameDataManager.ChengJiuM.UpdateCDKey(key);
+            Game.GLGameApp.Instance.LogTextUI.Show("激活成功！", LogType.LogType_good);
+            Game.GLGameApp.Instance.FuncUI.IsShowRemoveNode=false;
+            Game.GLGameApp.Instance.UpdateInfo();
+        }
+        else
+        {
+            ret = -1;
+            Game.GLGameApp.Instance.LogTextUI.Show("激活码错误！", LogType.LogType_error);
+        }
+
+        if (ret == 0)
+        {
+            Hide();
+        }
+    }
+
+}

@@ -1,0 +1,53 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class OtherGameCell : MonoBehaviour
+{
+    private GameType gametype;
+
+    public string gamename;
+
+    public string iconfile;
+
+    public string url_tap;
+
+    public string url_haoyou;
+
+    public string url_ios;
+
+    public void UpdateInfo()
+    {
+        Text component = (Text)base.transform.Find("name").GetComponent<Text>();
+        component.text = this.gamename;
+        string path = string.Format("{0}{1}", "othergame/", this.iconfile);
+        Sprite component3 = (Sprite)Resources.Load(path, typeof(Sprite));
+        Image image = (Image)base.transform.Find("icon").GetComponent<Image>();
+        image.sprite = component3;
+    }
+
+    public void ClickEvent()
+    {
+        MyPlatformType platformType = Game.Instance.PlatformType;
+        string empty = string.Empty;
+        switch (platformType)
+        {
+            case MyPlatformType.Platform_Tap:
+                empty = this.url_tap;
+                break;
+            case MyPlatformType.Platform_Ios:
+                empty = this.url_ios;
+                break;
+            case MyPlatformType.Platform_haouyou:
+                empty = this.url_haoyou;
+                break;
+            case MyPlatformType.Platform_4399:
+                empty = this.url_tap;
+                break;
+        }
+        if (empty == string.Empty)
+        {
+            empty = this.url_tap;
+        }
+        Application.OpenURL(empty);
+    }
+}

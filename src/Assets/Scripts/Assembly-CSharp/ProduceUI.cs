@@ -1,0 +1,218 @@
+using System.Collections.Generic;
+using BigInteger2;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+public class ProduceUI : MonoBehaviour, IUIManager
+{
+    [SerializeField]
+    private Text titleText;
+
+    [SerializeField]
+    private Text desText;
+
+    [SerializeField]
+    private Image bgnode;
+
+    private ScroViewList dateScroList;
+
+    private ProduceInfo selDateInfo;
+
+    public void SetBgColor(Color bgcolor)
+    {
+        this.bgnode.color = bgcolor;
+    }
+
+    public void Init()
+    {
+        this.dateScroList = (ScroViewList)base.transform.Find("list").GetComponent<ScroViewList>();
+        this.dateScroList.InitInfo();
+        this.dateScroList.onUpdateDelegate = this.OnUpdateCellInfo;
+        this.dateScroList.onClickDelegate = this.DateCellClick;
+        this.Hide();
+    }
+
+    public void Show()
+    {
+        base.transform.gameObject.SetActive(value: true);
+        base.transform.SetAsLastSibling();
+        this.UpdateInfo(recordIndex: true);
+        this.titleText.text = LgManager.GetLgById(558);
+        this.desText.text = LgManager.GetLgById(559);
+    }
+
+    public void Hide()
+    {
+        base.transform.gameObject.SetActive(value: false);
+    }
+
+    private void UpdateInfo(bool recordIndex)
+    {
+        List<CellDataInfo> datalist = new List<CellDataInfo>();
+        Game.GameDataManager.FamilyM.GetProduceList(ref datalist);
+        this.dateScroList.UpdateShow(datalist, recordIndex);
+    }
+
+    private void OnUpdateCellInfo(ScroViewCell cell, CellDataInfo dataInfo)
+    {
+        PeopleInfo selfInfo = Game.GameDataManager.GetSelfInfo();
+        ProduceInfo produceInfo = (ProduceInfo)dataInfo;
+        Transform transform = cell.transform.Find("icon");
+        Image image = transform.Find("Image").GetComponent<Image>();
+        Text text = cell.transform.Find("name").GetComponent<Text>();
+        Text text2 = cell.transform.Find("lvl").GetComponent<Text>();
+        Transform transform2 = cell.transform.Find("lock");
+        if (!produceInfo.IsUnLock)
+        {
+            transform2.gameObject.SetActive(value: true);
+            Button component = transform2.Find("unlock").GetComponent<Button>();
+            Text text3 = component.transform.Find("title").GetComponent<Text>();
+            Text text4 = component.transform.Find("cost").GetComponent<Text>();
+            Text text5 = transform2.Find("des").GetComponent<Text>();
+            text3.text = string.Format(LgManager.GetLgById(372), produceInfo.GetName());
+            text4.text = $"{LgManager.GetLgById(237)} {GlobaleData.MoneySplit(produceInfo.GetUnLockCost().ToString())}";
+            text5.text = LgManager.GetKeyValue(LgManager.GetLgById(377), produceInfo.GetTermString(selfInfo));
+            return;
+        }
+        transform2.gameObject.SetActive(value: false);
+        text.text = produceInfo.GetName();
+        Sprite source = (Sprite)Resources.Load(produceInfo.GetIconFile(), typeof(Sprite));
+        image.sprite = source;
+        string lvlStr = LgManager.GetLvlStr(produceInfo.GetLevel());
+        string text6 = $"{GlobaleData.MoneySplit(produceInfo.GetProfitMoney().ToString())}/{LgManager.GetLgById(379)}";
+        string keyValue = LgManager.GetKeyValue(LgManager.GetLgById(378), text6);
+        text2.text = $"{lvlStr}\n{keyValue}";
+        Button component2 = cell.transform.Find("uplvl").GetComponent<Button>();
+        Text text7 = component2.transform.Find("title").GetComponent<Text>();
+        Text text8 = component2.transform.Find("cost").GetComponent<Text>();
+        BigInteger upGradeCost = (BigInteger)produceInfo.GetUpGradeCost();
+        if (produceInfo.GetMaxGeneLvl() <= produceInfo.GetLevel())
+        {
+            component2.gameObject.SetActive(value: false);
+        }
+        else
+        {
+            component2.gameObject.SetActive(value: true);
+        }
+        if (Game.GameDataManager.FamilyM.SelfDespotIsEnough(upGradeCost, showLog: false))
+        {
+            text8.color = GlobaleData.GetNormalColor();
+        }
+        else
+        {
+            text8.color = GlobaleData.GetRedColor();
+        }
+        text7.text = LgManager.GetLgById(380);
+        text8.text = GlobaleData.MoneySplit(upGradeCost.ToString());
+    }
+
+    private void DateCellClick(CellDataInfo dateInfo, int type)
+    {
+        this.selDateInfo = (ProduceInfo)dateInfo;
+        if (this.selDateInfo == null)
+        {
+            return;
+        }
+        FamilyManager familyM = Game.GameDataManager.FamilyM;
+        if (!familyM.IsCanClick(true))
+        {
+            return;
+        }
+        PeopleInfo selfInfo = Game.GameDataManager.GetSelfInfo();
+        int workAge = GlobaleData.GetWorkAge();
+        if (selfInfo.Age() < workAge)
+        {
+            string logtext = string.Format(LgManager.GetLgById(427), workAge);
+            Game.Instance.LogTextUI.Show(logtext, LogType.LogType_error);
+            return;
+        }
+        if (type == -1)
+        {
+            long upGradeCost = this.selDateInfo.GetUpGradeCost();
+            if (!Game.GameDataManager.FamilyM.SelfDespotIsEnough((BigInteger)upGradeCost, showLog: true))
+            {
+                return;
+            }
+            PopBoxInfo popBoxInfo = new PopBoxInfo(string.Empty);
+            popBoxInfo.btnTitle[0] = LgManager.GetLgById(10);
+            popBoxInfo.btnTitle[1] = LgManager.GetLgById(11);
+            popBoxInfo.title = string.Empty;
+            popBoxInfo.isReport = false;
+            popBoxInfo.isShowClose = false;
+            popBoxInfo.des = string.Format(LgManager.GetLgById(385), this.selDateInfo.GetName(), GlobaleData.MoneySplit(upGradeCost));
+            popBoxInfo.onClickEvent = this.UpLvlBoxClick;
+            Game.Instance.PopBox.Show(popBoxInfo, 0);
+        }
+        else if (type == -2)
+        {
+            PopBoxInfo popBoxInfo2 = new PopBoxInfo(string.Empty);
+            popBoxInfo2.btnTitle[0] = LgManager.GetLgById(10);
+            popBoxInfo2.btnTitle[1] = LgManager.GetLgById(11);
+            popBoxInfo2.title = string.Empty;
+            popBoxInfo2.isReport = false;
+            popBoxInfo2.isShowClose = false;
+            popBoxInfo2.des = string.Format(LgManager.GetLgById(373), this.selDateInfo.GetName(), GlobaleData.MoneySplit(this.selDateInfo.GetUnLockCost().ToString()));
+            popBoxInfo2.onClickEvent = this.UnLockBoxClick;
+            Game.Instance.PopBox.Show(popBoxInfo2, 0);
+        }
+    }
+
+    public int UnLockBoxClick(int type)
+    {
+        if (type != 0)
+        {
+            return 0;
+        }
+        BigInteger a = this.selDateInfo.GetUnLockCost();
+        FamilyManager familyM = Game.GameDataManager.FamilyM;
+        PeopleInfo selfInfo = Game.GameDataManager.GetSelfInfo();
+        if (!familyM.SelfDespotIsEnough(a, showLog: true))
+        {
+            return 1;
+        }
+        if (!this.selDateInfo.IsAllFuHe(selfInfo))
+        {
+            Game.Instance.LogTextUI.Show(LgManager.GetLgById(386), LogType.LogType_error);
+            return 1;
+        }
+        Game.GameDataManager.ChengJiuM.ProduceSize++;
+        this.selDateInfo.UnLock();
+        familyM.AddProduceInfo(this.selDateInfo);
+        familyM.AddSelfMoney(-a, BillType.BillType_dailylife);
+        this.UpdateInfo(recordIndex: false);
+        string logtext = string.Format(LgManager.GetLgById(374), this.selDateInfo.GetName());
+        Game.Instance.LogTextUI.Show(logtext, LogType.LogType_good);
+        return 0;
+    }
+
+    public int UpLvlBoxClick(int type)
+    {
+        if (type == 1)
+        {
+            return 0;
+        }
+        long upGradeCost = this.selDateInfo.GetUpGradeCost();
+        FamilyManager familyM = Game.GameDataManager.FamilyM;
+        if (!familyM.SelfDespotIsEnough((BigInteger)upGradeCost, showLog: true))
+        {
+            return 1;
+        }
+        familyM.AddSelfMoney((BigInteger)(-upGradeCost), BillType.BillType_dailylife);
+        this.BeginUpLvl(isPlayAds: false);
+        this.UpdateInfo(recordIndex: false);
+        return 0;
+    }
+
+    public void BeginUpLvl(bool isPlayAds)
+    {
+        this.selDateInfo.BeginUpgrade();
+        Game.GameDataManager.TargetInfoM.FinishTargetEvent(TargetType.TargetType_openproduce);
+    }
+
+    public void BackClick()
+    {
+        Game.Instance.UpdateInfo();
+        this.Hide();
+    }
+}
