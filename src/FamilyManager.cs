@@ -423,7 +423,7 @@ public class FamilyManager {
         info.sellgupiaoprice = lvl*1;
         return info;
     }
-    public bool IsCanClick(bool istips) {
+    public bool IsCanClick(bool istips = true) {
         if(PeopleInfo.IsCanUse(SelfInfo)) {
             return true;
         } else {
@@ -1260,7 +1260,7 @@ public class FamilyManager {
     }
 
     //随机性格
-    public static string RandomPeoAttr(PeopleInfo info,int dir,int rate,List<PeoAttr> attrlist,int type = 0) {
+    public static string RandomPeoAttr(PeopleInfo info,int dir,int rate,List<PeoAttr> attrlist = null,int type = 0) {
         string resstr = string.Empty;
         if(UnityEngine.Random.Range(0,100) < rate) {
             int rindex = UnityEngine.Random.Range(0,(int)PeoAttr.PeoAttr_max);
@@ -1286,7 +1286,7 @@ public class FamilyManager {
         return resstr;
     }
     //随机好感
-    public static string RandomHaoGanDu(PeopleInfo peo0,PeopleInfo peo1,int dir,float rate) {
+    public static string RandomHaoGanDu(PeopleInfo peo0,PeopleInfo peo1,int dir,float rate = 1f) {
         string resstr = string.Empty;
         if(UnityEngine.Random.Range(0.0f,1) < (rate)) {
             int rval = UnityEngine.Random.Range(1,3);
@@ -1836,12 +1836,12 @@ public class FamilyManager {
         return has;
     }
 
-    public bool SelfDespotIsEnough(BigInteger m,bool isTips) {
+    public bool SelfDespotIsEnough(BigInteger m,bool showLog) {
         if(m == 0) {
             return true;
         }
         bool has = GetSelfDeposit() >= m;
-        if(!has && isTips) {
+        if(!has && showLog) {
             Game.Instance.LogTextUI.Show(LgManager.GetLgById(91),LogType.LogType_error);
         }
         return has;

@@ -444,7 +444,7 @@ public class PeopleInfo : CellDataInfo
         peo.DateOfYuJiDead += (int)(jklife + xqlife);
     }
 
-    public void GotoSchool(SchoolInfo targetschool, int kaixuetime)
+    public void GotoSchool(SchoolInfo targetschool, int kaixuetime = 0)
     {
         int day = Game.GameDataManager.Day;
         if (kaixuetime != 0)

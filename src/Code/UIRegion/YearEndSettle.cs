@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using Game.figure;
 using DG.Tweening;
 
 public class YearEndSettle : MonoBehaviour {

@@ -1,5 +1,4 @@
 using DG.Tweening;
-using Game;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -58,14 +57,14 @@ public class RemoveadsUI : MonoBehaviour,IUIManager
         if (bfalg)
         {
             Game.GameDataManager.ChengJiuM.UpdateCDKey(key);
-            Game.GLGameApp.Instance.LogTextUI.Show("激活成功！", LogType.LogType_good);
-            Game.GLGameApp.Instance.FuncUI.IsShowRemoveNode=false;
-            Game.GLGameApp.Instance.UpdateInfo();
+            Game.Instance.LogTextUI.Show("激活成功！", LogType.LogType_good);
+            Game.Instance.FuncUI.IsShowRemoveNode=false;
+            Game.Instance.UpdateInfo();
         }
         else
         {
             ret = -1;
-            Game.GLGameApp.Instance.LogTextUI.Show("激活码错误！", LogType.LogType_error);
+            Game.Instance.LogTextUI.Show("激活码错误！", LogType.LogType_error);
         }
 
         if (ret == 0)

@@ -1,0 +1,6 @@
+public enum RebornType
+{
+    RebornType_newlife,
+    RebornType_jicheng,
+    RebornType_fuhuo,
+}

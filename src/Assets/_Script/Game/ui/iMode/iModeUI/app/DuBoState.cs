@@ -1,0 +1,6 @@
+public enum DuBoState
+{
+    DuBoState_ready,
+    DuBoState_ing,
+    DuBoState_end,
+}
