@@ -1,5 +1,5 @@
 // GroMore 广告 SDK（ByteDance.Union）的替身：加载激励视频即报告已缓存；播放即报告展示，再过一段短视频的时长
-// （引擎替身的时钟上）报告播完、奖励验证通过、关闭，都经由游戏自己的监听器（design.md 规则 12）。不收费，不买任何东西。
+// （引擎替身的时钟上，也在真实时间里）报告播完、奖励验证通过、关闭，都经由游戏自己的监听器（design.md 规则 12）。不收费，不买任何东西。
 using UnityEngine;
 
 namespace ByteDance.Union
@@ -47,7 +47,7 @@ namespace ByteDance.Union
     public static class ABURewardVideoAd
     {
         // 一段短视频的时长（秒）
-        public const float VideoLength = 6f;
+        public const float VideoLength = 5f;
         static ABUAdUnit loaded;
 
         public static void LoadRewardVideoAd(ABUAdUnit unit, ABURewardVideoAdCallback callback)
@@ -61,12 +61,21 @@ namespace ByteDance.Union
         {
             Debug.Log("播放激励视频 " + loaded?.codeId);
             callback.OnAdShow();
-            EngineLoop.Schedule(VideoLength, () =>
+            System.DateTime begin = System.DateTime.Now;
+            EngineLoop.Schedule(VideoLength, () => Finish(callback, begin), callback, false, true);
+        }
+
+        // 视频在真实时间里也要放完
+        static void Finish(ABURewardAdInteractionCallback callback, System.DateTime begin)
+        {
+            if ((System.DateTime.Now - begin).TotalSeconds < VideoLength)
             {
-                callback.OnVideoComplete();
-                callback.OnRewardVerify(true);
-                callback.OnAdClose();
-            }, callback, false);
+                EngineLoop.Schedule(0, () => Finish(callback, begin), callback, false, true);
+                return;
+            }
+            callback.OnVideoComplete();
+            callback.OnRewardVerify(true);
+            callback.OnAdClose();
         }
 
         public static string GetPreEcpm() { return "0"; }

@@ -39,6 +39,24 @@ public abstract class GameStart
         return Game.GameDataManager.GetSelfInfo();
     }
 
+    // 屏幕上某个界面中含有 text 的那一行列表的句柄，如 "ScroViewCell#7"
+    protected static string Row(string screenName, string text)
+    {
+        string handle = null;
+        foreach (string line in Scene.Screen().Split('\n'))
+        {
+            if (line.StartsWith("[ScroViewCell#"))
+            {
+                handle = line.Contains("/" + screenName + "/") ? line.Substring(1, line.IndexOf(']') - 1) : null;
+            }
+            else if (handle != null && line.Contains(text))
+            {
+                return handle;
+            }
+        }
+        throw new InvalidOperationException("no row with " + text);
+    }
+
     protected static void NoErrors()
     {
         Assert.Empty(EngineLoop.Errors);

@@ -21,6 +21,7 @@ namespace UnityEngine
             public Action action;
             public object owner;
             public bool isTween;
+            public bool realTime;
         }
 
         public static IReadOnlyList<GameObject> Roots { get { return roots; } }
@@ -35,9 +36,10 @@ namespace UnityEngine
             get { return coroutines.Count > 0 || timers.Any(t => !t.isTween); }
         }
 
-        public static bool IsWaitingWeb
+        // 在等本机之外的事：网页请求，或在真实时间里放着的视频
+        public static bool IsWaitingOutside
         {
-            get { return coroutines.Any(c => c.waitFor is AsyncOperation op && !op.isDone); }
+            get { return coroutines.Any(c => c.waitFor is AsyncOperation op && !op.isDone) || timers.Any(t => t.realTime); }
         }
 
         // 换一个新场景：丢掉所有对象、协程和定时回调，时钟归零
@@ -53,9 +55,9 @@ namespace UnityEngine
             PlayerPrefs.Reload();
         }
 
-        internal static void Schedule(float delay, Action action, object owner, bool isTween)
+        internal static void Schedule(float delay, Action action, object owner, bool isTween, bool realTime = false)
         {
-            timers.Add(new Timer { at = Time.time + delay, action = action, owner = owner, isTween = isTween });
+            timers.Add(new Timer { at = Time.time + delay, action = action, owner = owner, isTween = isTween, realTime = realTime });
         }
 
         internal static void Cancel(Func<object, bool> match)

@@ -1,0 +1,170 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class YearTests : GameStart
+{
+    // 点完一年里的弹框：年底账单支付（钱不够就先欠着），其他弹框点第一个按钮
+    static void FinishYear()
+    {
+        for (int i = 0; i < 50 && Game.TurnBased.IsBegin; i++)
+        {
+            if (Game.Instance.YearEndSettleBox.IsShowIng())
+            {
+                Run("YearEndSettle BtnClickEvent 0");
+                if (Game.Instance.YearEndSettleBox.IsShowIng())
+                {
+                    Run("YearEndSettle BtnClickEvent 1");
+                }
+            }
+            else
+            {
+                Run("PopBox BtnClickEvent 0");
+            }
+        }
+    }
+
+    static void MakePoor(PeopleInfo player)
+    {
+        player.AddMoney(-player.Deposit, BillType.BillType_dailylife);
+    }
+
+    static PeopleInfo Die()
+    {
+        PeopleInfo player = NewLife();
+        MakePoor(player);
+        Run("FuncUI NextClick");
+        Run("YearEndSettle BtnClickEvent 0");
+        Assert.Contains("重新开局", Run("YearEndSettle BtnClickEvent 2"));
+        Run("PopBox BtnClickEvent 0");
+        Assert.True(player.IsDead());
+        return player;
+    }
+
+    static PeopleInfo BirthChild(PeopleInfo player, int age, string name)
+    {
+        PeopleInfo mother = Game.GameDataManager.PeopleM.GeneralPeopleInfo(true);
+        mother.Sex = true;
+        PeopleInfo child = mother.DirBirthChild(player, Game.GameDataManager.Day - age * 360);
+        child.NameStr = name;
+        return child;
+    }
+
+    [Fact]
+    public void AYearPassesAndTheBillIsPaid()
+    {
+        PeopleInfo player = NewLife();
+        int day = Game.GameDataManager.Day;
+        string screen = Run("FuncUI NextClick");
+        Assert.True(File.Exists(Path.Combine(dataPath, "gupiao_1.xml")));
+        Assert.Contains("年度结算", screen);
+        Assert.Contains("支付", screen);
+        Assert.DoesNotContain("先欠着", screen);
+        BigInteger2.BigInteger before = player.Deposit;
+
+        screen = Run("YearEndSettle BtnClickEvent 0");
+        Assert.False(Game.TurnBased.IsBegin);
+        Assert.Equal(day + 360, Game.GameDataManager.Day);
+        Assert.Equal(19, player.Age());
+        Assert.True(player.Deposit < before);
+        Assert.Contains("年龄: 19", screen);
+        Assert.Contains("2020年", screen);
+        NoErrors();
+    }
+
+    [Fact]
+    public void ShortBillOffersToOweThroughAnAd()
+    {
+        PeopleInfo player = NewLife();
+        MakePoor(player);
+        Run("FuncUI NextClick");
+        string screen = Run("YearEndSettle BtnClickEvent 0");
+        Assert.Contains("可用资金不足！", screen);
+        Assert.Contains("先欠着", screen);
+        Assert.Contains("重新开局", screen);
+
+        Run("YearEndSettle BtnClickEvent 1");
+        Assert.False(Game.Instance.YearEndSettleBox.IsShowIng());
+        Assert.True(player.Deposit < 0);
+        Assert.Equal(19, player.Age());
+        NoErrors();
+    }
+
+    [Fact]
+    public void TenYearsRunWithoutFaults()
+    {
+        NewLife();
+        for (int i = 0; i < 10; i++)
+        {
+            Run("FuncUI NextClick");
+            FinishYear();
+        }
+        Assert.Equal(28, Game.GameDataManager.GetSelfInfo().Age());
+        Assert.False(Game.GameDataManager.ChengJiuM.IsProblem);
+        NoErrors();
+    }
+
+    [Fact]
+    public void DeathOffersANewLife()
+    {
+        Die();
+        string screen = Run("FuncUI RebornClick");
+        Assert.Contains("新的一生", screen);
+        Assert.Contains("继承子女", screen);
+        Assert.Contains("复活", screen);
+        Run("PopBox BtnClickEvent 0");
+        Run("PopBox BtnClickEvent 0");
+        Assert.True(Game.Instance.NewLifeUI.gameObject.activeSelf);
+        Assert.False(Game.GameDataManager.GetSelfInfo().IsDead());
+        NoErrors();
+    }
+
+    [Fact]
+    public void RevivalThroughAnAdHappensOnce()
+    {
+        PeopleInfo player = Die();
+        Run("FuncUI RebornClick");
+        Run("PopBox BtnClickEvent 2");
+        Run("PopBox BtnClickEvent 0");
+        Assert.False(player.IsDead());
+        Assert.Equal(1, player.FuHuoCount);
+
+        player.SetDead(Game.GameDataManager.Day);
+        Assert.DoesNotContain("复活", Run("FuncUI RebornClick"));
+        NoErrors();
+    }
+
+    [Fact]
+    public void AnAdultChildInherits()
+    {
+        PeopleInfo player = Die();
+        PeopleInfo dead = BirthChild(player, 30, "长子");
+        dead.SetDead(Game.GameDataManager.Day);
+        PeopleInfo young = BirthChild(player, 10, "幺儿");
+        PeopleInfo heir = BirthChild(player, 20, "次子");
+        Run("FuncUI RebornClick");
+        string screen = Run("PopBox BtnClickEvent 1");
+        Assert.Contains("选择你要继承的子女", screen);
+
+        Assert.Contains("该孩子已经去世了", Run(Row("commonlist001", dead.GetName()) + " ClickEvent 0"));
+        Assert.Contains("继承人未满18岁", Run(Row("commonlist001", young.GetName()) + " ClickEvent 0"));
+        Assert.Contains(heir.GetName(), Run(Row("commonlist001", heir.GetName()) + " ClickEvent 0"));
+        screen = Run("PopBox BtnClickEvent 0");
+        Assert.Same(heir, Game.GameDataManager.GetSelfInfo());
+        Assert.Contains("姓名: " + heir.GetName(), screen);
+        Assert.False(Game.GameDataManager.ChengJiuM.IsProblem);
+        NoErrors();
+    }
+
+    [Fact]
+    public void BiographyShowsTheLifeAndCloses()
+    {
+        PeopleInfo player = Die();
+        string screen = Run("FuncUI ZhuanJiClick");
+        Assert.Contains(player.GetName(), screen);
+        Assert.Contains("享年18岁", screen);
+        Run("DeathUI BackClick");
+        Assert.False(Game.Instance.DeathUI.gameObject.activeSelf);
+        NoErrors();
+    }
+}
