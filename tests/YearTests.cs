@@ -93,7 +93,7 @@ public class YearTests : GameStart
     [Fact]
     public void TenYearsRunWithoutFaults()
     {
-        NewLife();
+        NewLife().AddMoney(20000000, BillType.BillType_othershouru);
         for (int i = 0; i < 10; i++)
         {
             Run("FuncUI NextClick");
@@ -166,5 +166,70 @@ public class YearTests : GameStart
         Run("DeathUI BackClick");
         Assert.False(Game.Instance.DeathUI.gameObject.activeSelf);
         NoErrors();
+    }
+
+    [Fact]
+    public void TheSecondYearGiftIsTakenFiveTimesThroughAnAd()
+    {
+        PeopleInfo player = NewLife();
+        Run("FuncUI NextClick");
+        FinishYear();
+        BigInteger2.BigInteger before = player.Deposit;
+        string screen = Run("FuncUI NextClick");
+        Assert.Contains("看视频五倍", screen);
+        screen = Run("PopBox BtnClickEvent 1");
+        Assert.Equal(before + 1500000, player.Deposit);
+        Assert.Contains("1,500,000", screen);
+        NoErrors();
+    }
+
+    [Fact]
+    public void ABirthIsAnnouncedAndTheNewbornRenamed()
+    {
+        PeopleInfo player = NewLife();
+        PeopleInfo wife = Game.GameDataManager.PeopleM.GeneralPeopleInfo(true);
+        wife.Sex = !player.Sex;
+        wife.DateOfBirth = player.DateOfBirth;
+        FamilyManager.JieHun(player, wife, 0);
+        PeopleInfo mother = player.Sex ? player : wife;
+        mother.HuaiYunEvent(player.Sex ? wife : player, Game.GameDataManager.Day - 200);
+
+        string screen = Run("FuncUI NextClick");
+        Assert.Contains("小宝宝", screen);
+        Assert.Contains("destext: 2019年", screen);
+        Run("PopBox BtnClickEvent 1");
+        System.Collections.Generic.List<CellDataInfo> children = new System.Collections.Generic.List<CellDataInfo>();
+        Assert.Equal(1, player.GetChildrenList(ref children));
+        PeopleInfo child = (PeopleInfo)children[0];
+        Run(Row("commonlist001", child.GetName()) + " ClickEvent -1");
+        Run("InputUI.inputfield = 天赐");
+        screen = Run("InputUI BtnClickEvent 0");
+        Assert.EndsWith("天赐", child.GetName());
+        Assert.Contains("天赐", screen);
+        NoErrors();
+    }
+
+    [Fact]
+    public void OwnDeathOffersTheBiography()
+    {
+        PeopleInfo player = NewLife();
+        player.DateOfYuJiDead = Game.GameDataManager.Day - 1;
+        player.SetPeoAttr(PeoAttr.PeoAttr_jk, 1);
+        Run("FuncUI NextClick");
+        FinishYearUntil("查看传记");
+        Assert.True(player.IsDead());
+        string screen = Run("PopBox BtnClickEvent 0");
+        Assert.True(Game.Instance.DeathUI.gameObject.activeSelf);
+        Assert.Contains("享年", screen);
+        NoErrors();
+    }
+
+    // 点完弹框，直到出现含 text 的弹框
+    static void FinishYearUntil(string text)
+    {
+        for (int i = 0; i < 20 && !Scene.Screen().Contains(text); i++)
+        {
+            Run(Game.Instance.YearEndSettleBox.IsShowIng() ? "YearEndSettle BtnClickEvent 0" : "PopBox BtnClickEvent 0");
+        }
     }
 }

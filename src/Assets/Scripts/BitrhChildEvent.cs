@@ -69,7 +69,7 @@ public class BitrhChildEvent : GameEvent
         int hour = UnityEngine.Random.Range(0, 24);
         int min = UnityEngine.Random.Range(1, 60);
         int sen = UnityEngine.Random.Range(1, 60);
-        string timestr = LgManager.GetTimeInfo(info.HuaiYunEndTime);
+        string timestr = LgManager.GetTimeInfo(childlist[0].DateOfBirth);
         string backstr = string.Format("{0} {1:D2}:{2:D2}:{3:D2}\n", timestr, hour, min, sen);
         if (targetId == selfinfo.PeoPleID)
         {
