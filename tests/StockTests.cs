@@ -1,0 +1,144 @@
+using System.Collections.Generic;
+using Xunit;
+
+public class StockTests : GameStart
+{
+    static GuPiaoCellInfo FirstOpenStock()
+    {
+        List<CellDataInfo> list = new List<CellDataInfo>();
+        Game.GameDataManager.FamilyM.GetCanUseShiChangGuPiaoList(ref list);
+        return (GuPiaoCellInfo)list[0];
+    }
+
+    static GuPiaoCellInfo Buy(GuPiaoCellInfo stock, int num)
+    {
+        Run(Row("shichang", stock.GetName()) + " ClickEvent 0");
+        Run("PopBox.inputfield = " + num);
+        Run("PopBox EndInputNumEvent");
+        Run("PopBox BtnClickEvent 0");
+        List<CellDataInfo> own = new List<CellDataInfo>();
+        Game.GameDataManager.FamilyM.GetPlayerGuPiaoList(ref own);
+        return (GuPiaoCellInfo)own[0];
+    }
+
+    [Fact]
+    public void BuyingTakesCashAndFillsTheHolding()
+    {
+        PeopleInfo player = NewLife();
+        GuPiaoCellInfo stock = FirstOpenStock();
+        long price = stock.GetCurSellPrice();
+        string screen = Run(Row("shichang", stock.GetName()) + " ClickEvent 0");
+        Assert.Contains("你是否打算买入「" + stock.GetName() + "」", screen);
+        Assert.Contains("你当前最多可购买 " + System.Math.Min(2000000 / price, 1000) + " 股", screen);
+
+        Run("PopBox.numslider = 100");
+        screen = Run("PopBox OnSliderValueChange 100");
+        Assert.Contains("预计花费:" + GlobaleData.MoneySplit(100 * price), screen);
+        screen = Run("PopBox BtnClickEvent 0");
+        Assert.Equal(2000000 - 100 * price, long.Parse(player.Deposit.ToString()));
+        Assert.Equal(100, Game.GameDataManager.FamilyM.GetPlayerCurGuPiaoNumByType(stock.GupiaoType));
+        Assert.Contains("买入「" + stock.GetName() + "」", screen);
+        Assert.Contains("[ScroViewCell#", screen.Substring(screen.IndexOf("/own/") - 40));
+        NoErrors();
+    }
+
+    [Fact]
+    public void SellingGivesCashBackAndEmptiesTheHolding()
+    {
+        PeopleInfo player = NewLife();
+        GuPiaoCellInfo held = Buy(FirstOpenStock(), 50);
+        string screen = Run(Row("own", held.GetName()) + " ClickEvent 0");
+        Assert.Contains("你是否打算出售「" + held.GetName() + "」", screen);
+        screen = Run("PopBox BtnClickEvent 0");
+        Assert.Equal("2000000", player.Deposit.ToString());
+        Assert.Equal(0, Game.GameDataManager.FamilyM.GetPlayerCurGuPiaoNumByType(held.GupiaoType));
+        Assert.Contains("卖出「" + held.GetName() + "」", screen);
+        NoErrors();
+    }
+
+    [Fact]
+    public void AClosedStockCannotBeSold()
+    {
+        NewLife();
+        GuPiaoCellInfo held = Buy(FirstOpenStock(), 10);
+        FamilyManager familyM = Game.GameDataManager.FamilyM;
+        while (familyM.GetCanUseShiChangGuPiaoInfo(held.GupiaoType) != null)
+        {
+            familyM.RefreshIsOpenState();
+        }
+        Game.Instance.UpdateInfo();
+        string screen = Run(Row("own", held.GetName()) + " ClickEvent 0");
+        Assert.Contains("当前股票闭市中～", screen);
+        Assert.False(Game.Instance.PopBox.IsShowIng());
+        NoErrors();
+    }
+
+    [Fact]
+    public void HoldingCapacityIsBoughtAndRefusedWithoutCash()
+    {
+        PeopleInfo player = NewLife();
+        FamilyManager familyM = Game.GameDataManager.FamilyM;
+        string screen = Run("FuncUI AddOwnSizeClick");
+        Assert.Contains("你是否打算新增「1000」个容量？", screen);
+        Assert.Contains("200,000", screen);
+        screen = Run("PopBox BtnClickEvent 0");
+        Assert.Equal(2000, familyM.GetPlayerShowGuPiaoSize());
+        Assert.Equal("1800000", player.Deposit.ToString());
+        Assert.Contains("新增容量成功", screen);
+
+        player.AddMoney(-player.Deposit, BillType.BillType_dailylife);
+        Run("FuncUI AddOwnSizeClick");
+        screen = Run("PopBox BtnClickEvent 0");
+        Assert.Contains("个人存款不足！", screen);
+        Assert.True(Game.Instance.PopBox.IsShowIng());
+        Assert.Equal(2000, familyM.GetPlayerShowGuPiaoSize());
+        NoErrors();
+    }
+
+    [Fact]
+    public void MoreOpenStocksPointsToVip()
+    {
+        NewLife();
+        Assert.Contains("提升vip等级可以增加", Run("FuncUI AddShiChangSizeClick"));
+        Run("PopBox BtnClickEvent 0");
+        Assert.True(Game.Instance.VipUI.gameObject.activeSelf);
+        NoErrors();
+    }
+
+    [Fact]
+    public void TheMarketIsRedrawnThroughAnAd()
+    {
+        NewLife();
+        FamilyManager familyM = Game.GameDataManager.FamilyM;
+        int chances = familyM.CanUseRefreshGPSize;
+        Assert.Contains("刷新本轮哪些股票", Run("FuncUI RefreshShiChangClick"));
+        string screen = Run("PopBox BtnClickEvent 0");
+        Assert.Equal(chances - 1, familyM.CanUseRefreshGPSize);
+        Assert.Contains("刷新成功", screen);
+        Assert.False(Game.Instance.PopBox.IsShowIng());
+        NoErrors();
+    }
+
+    [Fact]
+    public void PriceChartsShowEveryOpenStock()
+    {
+        NewLife();
+        Buy(FirstOpenStock(), 10);
+        Run("FuncUI NextClick");
+        Run("YearEndSettle BtnClickEvent 0");
+        string screen = Run("FuncUI LineChatClick");
+        List<CellDataInfo> open = new List<CellDataInfo>();
+        Game.GameDataManager.FamilyM.GetCanUseShiChangGuPiaoList(ref open);
+        foreach (CellDataInfo stock in open)
+        {
+            Assert.Contains("<" + stock.GetName() + ">股价趋势图", screen);
+        }
+        Assert.Contains("xTitleText: 2000  2020  2040", screen);
+        List<UnityEngine.Component> charts = Scene.Active("LineChat");
+        Assert.Equal(open.Count, charts.Count);
+        Assert.NotEmpty(((LineChat)charts[0]).mesh.vertices);
+        Run("LineChatUI BackClick");
+        Assert.False(Game.Instance.LineChatUI.gameObject.activeSelf);
+        NoErrors();
+    }
+}
