@@ -206,6 +206,9 @@ public class YearTests : GameStart
         screen = Run("InputUI BtnClickEvent 0");
         Assert.EndsWith("天赐", child.GetName());
         Assert.Contains("天赐", screen);
+        Run("PopBox BtnClickEvent 0");
+        Assert.Contains(child.GetName(), Run("FuncUI GuanXiClick"));
+        Assert.Contains("headNodePrefab(Clone)/name: " + child.GetName(), Run("FuncUI JiaZuClick"));
         NoErrors();
     }
 
