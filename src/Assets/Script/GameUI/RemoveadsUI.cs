@@ -30,6 +30,9 @@ public class RemoveadsUI : MonoBehaviour,IUIManager
     }
     public void Show()
     {
+        UdpateInfo();
+        gameObject.SetActive(true);
+        transform.SetAsLastSibling();
     }
     public void Hide()
     {
