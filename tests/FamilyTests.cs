@@ -120,12 +120,18 @@ public class FamilyTests : GameStart
     {
         PeopleInfo player = NewLife();
         Run("FuncUI XiangQinClick");
-        Assert.Contains("马路边边", Run("XiangQinUI OuYuClick"));
-        Lucky();
-        Assert.Contains("太丑了不要", Run("PopBox BtnClickEvent 0"));
+        Game.GameDataManager.FamilyM.AddTiLi(35 * 20);
+        string screen = string.Empty;
+        for (int i = 0; i < 20 && !screen.Contains("太丑了不要"); i++)
+        {
+            Run("PopBox BtnClickEvent 0");
+            Assert.Contains("马路边边", Run("XiangQinUI OuYuClick"));
+            screen = Run("PopBox BtnClickEvent 0");
+        }
+        Assert.Contains("太丑了不要", screen);
         Assert.Contains("邂逅目标", Run("PopBox BtnClickEvent 2"));
         Run("CommonListUI001 BackClick");
-        string screen = Run("PopBox BtnClickEvent 1");
+        screen = Run("PopBox BtnClickEvent 1");
         Assert.Contains("已经成功答应和你交往", screen);
         List<CellDataInfo> list = new List<CellDataInfo>();
         player.GetOppositeSexList(ref list);

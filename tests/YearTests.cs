@@ -207,7 +207,8 @@ public class YearTests : GameStart
         Assert.EndsWith("天赐", child.GetName());
         Assert.Contains("天赐", screen);
         Run("PopBox BtnClickEvent 0");
-        Assert.Contains(child.GetName(), Run("FuncUI GuanXiClick"));
+        screen = Run("FuncUI GuanXiClick");
+        Assert.Equal(!child.IsDead(), screen.Substring(screen.IndexOf("Game/guanxi/")).Contains(child.GetName()));
         Assert.Contains("headNodePrefab(Clone)/name: " + child.GetName(), Run("FuncUI JiaZuClick"));
         NoErrors();
     }
@@ -234,5 +235,44 @@ public class YearTests : GameStart
         {
             Run(Game.Instance.YearEndSettleBox.IsShowIng() ? "YearEndSettle BtnClickEvent 0" : "PopBox BtnClickEvent 0");
         }
+    }
+
+    [Fact]
+    public void FreeMoneyComesThroughAnAd()
+    {
+        PeopleInfo player = NewLife();
+        Game.GameDataManager.GameEventM.AddGameEvent(new PlayAdsEvent(Game.GameDataManager.GetTimeInfo().year));
+        string screen = Run("FuncUI NextClick");
+        Assert.Contains("送来一笔资金：250,000", screen);
+        Run("PopBox BtnClickEvent 0");
+        Assert.Equal(2250000, long.Parse(player.Deposit.ToString()));
+        NoErrors();
+    }
+
+    [Fact]
+    public void ChildrenGrowUpThroughTheYears()
+    {
+        PeopleInfo player = NewLife();
+        player.AddMoney(20000000, BillType.BillType_othershouru);
+        PeopleInfo pupil = BirthChild(player, 5, "小宝");
+        SchoolInfo school = new SchoolInfo();
+        school.SchoolType = SchoolType.School_youeryuan;
+        pupil.GotoSchool(school);
+        BirthChild(player, 4, "二宝");
+        BirthChild(player, 20, "大宝");
+        string seen = string.Empty;
+        for (int i = 0; i < 6; i++)
+        {
+            Run("FuncUI NextClick");
+            for (int j = 0; j < 30 && Game.TurnBased.IsBegin; j++)
+            {
+                seen += Game.Instance.PopBox.IsShowIng() ? Game.Instance.PopBox.GetCurDes() : string.Empty;
+                Run(Game.Instance.YearEndSettleBox.IsShowIng() ? "YearEndSettle BtnClickEvent 0" : "PopBox BtnClickEvent 0");
+            }
+        }
+        Assert.Contains("你的孩子「" + pupil.GetName() + "」完成了学业", seen);
+        Assert.Contains("到了该上学的年纪了", seen);
+        Assert.Contains("带着Ta的", seen);
+        NoErrors();
     }
 }
