@@ -161,6 +161,7 @@ public class FamilyTests : GameStart
         Run("PopBox BtnClickEvent 0");
 
         player.Father().SetDead(Game.GameDataManager.Day);
+        Assert.Contains("逝者安息!", Run(Row("guanxi", "(父亲)") + " ClickEvent 0"));
         Game.Instance.GuanxiUI.Show();
         Assert.DoesNotContain("(父亲)", Scene.Screen());
         NoErrors();
@@ -191,6 +192,9 @@ public class FamilyTests : GameStart
 
         Run(Row("guanxi", child.GetName()) + " ClickEvent 0");
         Assert.Contains("5岁以上才可以入学哦", Run("PopBox BtnClickEvent 2"));
+        player.AddMoney(-player.Deposit, BillType.BillType_dailylife);
+        Run(Row("guanxi", child.GetName()) + " ClickEvent 0");
+        Assert.Contains("你没有多余的资金给子女", Run("PopBox BtnClickEvent 1"));
         NoErrors();
     }
 

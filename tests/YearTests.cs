@@ -275,4 +275,18 @@ public class YearTests : GameStart
         Assert.Contains("带着Ta的", seen);
         NoErrors();
     }
+
+    [Fact]
+    public void AParentsDeathIsAnnounced()
+    {
+        PeopleInfo player = NewLife();
+        PeopleInfo father = player.Father();
+        father.DateOfYuJiDead = Game.GameDataManager.Day - 1;
+        father.SetPeoAttr(PeoAttr.PeoAttr_jk, 1);
+        Run("FuncUI NextClick");
+        FinishYearUntil("不幸离世");
+        Assert.True(father.IsDead());
+        Assert.Contains("你的「父亲 " + father.GetName() + "」不幸离世！", Scene.Screen());
+        NoErrors();
+    }
 }
