@@ -160,9 +160,13 @@ public class YearTests : GameStart
     public void BiographyShowsTheLifeAndCloses()
     {
         PeopleInfo player = Die();
+        SchoolInfo school = new SchoolInfo();
+        school.SchoolType = SchoolType.School_daxue;
+        player.GotoSchool(school, Game.GameDataManager.Day - 360);
         string screen = Run("FuncUI ZhuanJiClick");
         Assert.Contains(player.GetName(), screen);
         Assert.Contains("享年18岁", screen);
+        Assert.Contains("recordText: 2019年01月01日-2023年01月01日,在" + school.GetName() + "求学", screen);
         Run("DeathUI BackClick");
         Assert.False(Game.Instance.DeathUI.gameObject.activeSelf);
         NoErrors();

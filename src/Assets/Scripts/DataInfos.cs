@@ -201,7 +201,7 @@ public struct RecordInfo
         {
             int time0 = data_0;
             SchoolType _type = (SchoolType)data_1;
-            int time1 = data_0 + PeopleInfoEnum.GetSchoolYearNum(_type);
+            int time1 = data_0 + PeopleInfoEnum.GetSchoolYearNum(_type) * 360;
             int index = data_2;
             string str = string.Format( LgManager.GetLgById(264), LgManager.GetTimeInfo(time0), LgManager.GetTimeInfo(time1), PeopleInfoEnum.GetSchoolNameStr(_type, index));
             return str;
