@@ -58,19 +58,18 @@ namespace UnityEngine
 
         public static void Destroy(Object obj)
         {
-            GameObject go = obj is Component c && !(obj is Transform) ? null : (obj as GameObject ?? (obj as Transform)?.gameObject);
-            if (go == null)
+            if (obj is Component comp && !(obj is Transform))
             {
-                Component comp = (Component)obj;
                 comp.destroyed = true;
                 comp.gameObject.components.Remove(comp);
                 return;
             }
+            GameObject go = obj as GameObject ?? ((Transform)obj).gameObject;
             go.SetActive(false);
             go.transform.SetParent(null);
             EngineLoop.roots.Remove(go);
             go.destroyed = true;
-            foreach (Component comp in go.components) comp.destroyed = true;
+            foreach (Component c in go.components) c.destroyed = true;
         }
 
         public override string ToString() { return name; }
