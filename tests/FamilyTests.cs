@@ -104,10 +104,10 @@ public class FamilyTests : GameStart
         Assert.Contains("离开了这个世界", Scene.Screen());
         Run("PopBox BtnClickEvent 0");
 
-        player.AddMoney(-player.Deposit, BillType.BillType_dailylife);
+        Poor(player);
         Assert.Contains("个人存款不足！", Date(lover, 0));
 
-        Game.Instance.TiLiIsEngouth(Game.GameDataManager.FamilyM.GetTiLi(), false);
+        NoStamina();
         Run("PopBox BtnClickEvent -1");
         Run("FuncUI XiangQinClick");
         Run(Row("xiangqinui", "阿美") + " ClickEvent 0");
@@ -155,7 +155,7 @@ public class FamilyTests : GameStart
         Assert.Equal(tili - 17, Game.GameDataManager.FamilyM.GetTiLi());
         Run("PopBox BtnClickEvent 0");
 
-        player.AddMoney(-player.Deposit, BillType.BillType_dailylife);
+        Poor(player);
         Run(Row("guanxi", "(母亲)") + " ClickEvent 0");
         Assert.Contains("你没有多余的资金给父母", Run("PopBox BtnClickEvent 1"));
         Run("PopBox BtnClickEvent 0");
@@ -171,10 +171,7 @@ public class FamilyTests : GameStart
     public void AChildIsRenamedThroughAnAd()
     {
         PeopleInfo player = NewLife();
-        PeopleInfo wife = Contact(player, 20, "阿娇", 60);
-        FamilyManager.JieHun(player, wife, 0);
-        PeopleInfo mother = player.Sex ? player : wife;
-        PeopleInfo child = mother.DirBirthChild(player.Sex ? wife : player, Game.GameDataManager.Day - 2 * 360);
+        PeopleInfo child = BirthChild(player, Marry(player), 2);
         string surname = child.GetSurName();
 
         Run("FuncUI GuanXiClick");
@@ -192,7 +189,7 @@ public class FamilyTests : GameStart
 
         Run(Row("guanxi", child.GetName()) + " ClickEvent 0");
         Assert.Contains("5岁以上才可以入学哦", Run("PopBox BtnClickEvent 2"));
-        player.AddMoney(-player.Deposit, BillType.BillType_dailylife);
+        Poor(player);
         Run(Row("guanxi", child.GetName()) + " ClickEvent 0");
         Assert.Contains("你没有多余的资金给子女", Run("PopBox BtnClickEvent 1"));
         NoErrors();

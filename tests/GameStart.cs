@@ -39,6 +39,33 @@ public abstract class GameStart
         return Game.GameDataManager.GetSelfInfo();
     }
 
+    protected static void Poor(PeopleInfo peo)
+    {
+        peo.AddMoney(-peo.Deposit, BillType.BillType_dailylife);
+    }
+
+    protected static void NoStamina()
+    {
+        Game.Instance.TiLiIsEngouth(Game.GameDataManager.FamilyM.GetTiLi(), false);
+    }
+
+    // 玩家和一个新人物结婚，返回配偶
+    protected static PeopleInfo Marry(PeopleInfo player)
+    {
+        PeopleInfo spouse = Game.GameDataManager.PeopleM.GeneralPeopleInfo(true);
+        spouse.Sex = !player.Sex;
+        spouse.DateOfBirth = player.DateOfBirth;
+        FamilyManager.JieHun(player, spouse, 0);
+        return spouse;
+    }
+
+    // 玩家和配偶的孩子，age 岁
+    protected static PeopleInfo BirthChild(PeopleInfo player, PeopleInfo spouse, int age)
+    {
+        PeopleInfo mother = player.Sex ? player : spouse;
+        return mother.DirBirthChild(player.Sex ? spouse : player, Game.GameDataManager.Day - age * 360);
+    }
+
     // 屏幕上某个界面中含有 text 的那一行列表的句柄，如 "ScroViewCell#7"
     protected static string Row(string screenName, string text)
     {

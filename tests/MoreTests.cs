@@ -3,16 +3,6 @@ using Xunit;
 
 public class MoreTests : GameStart
 {
-    static void NoStamina()
-    {
-        Game.Instance.TiLiIsEngouth(Game.GameDataManager.FamilyM.GetTiLi(), false);
-    }
-
-    static void Poor(PeopleInfo player)
-    {
-        player.AddMoney(-player.Deposit, BillType.BillType_dailylife);
-    }
-
     [Fact]
     public void AHouseRaisesTheStaminaCap()
     {

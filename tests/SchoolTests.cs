@@ -44,9 +44,9 @@ public class SchoolTests : GameStart
         PeopleInfo player = NewLife();
         player.XueLi = XueLiType.XueLi_xiaoxue;
         player.DateOfBirth = Game.GameDataManager.Day - 12 * 360;
-        player.AddMoney(-player.Deposit, BillType.BillType_dailylife);
-        player.Father().AddMoney(-player.Father().Deposit, BillType.BillType_dailylife);
-        player.Mother().AddMoney(-player.Mother().Deposit, BillType.BillType_dailylife);
+        Poor(player);
+        Poor(player.Father());
+        Poor(player.Mother());
         Run("FuncUI SchoolClick");
         Assert.Contains("父母支付", Run(Row("schoolui", "") + " ClickEvent 0"));
         Assert.Contains("个人存款不足！", Run("PopBox BtnClickEvent 0"));
@@ -60,7 +60,7 @@ public class SchoolTests : GameStart
         player.DateOfBirth = Game.GameDataManager.Day - 12 * 360;
         player.AddMoney(1000000, BillType.BillType_othershouru);
         Enrol();
-        Game.Instance.TiLiIsEngouth(Game.GameDataManager.FamilyM.GetTiLi(), false);
+        NoStamina();
         Assert.Contains("是否观看视频获取体力", Run(Row("schoolui", "努力学习") + " ClickEvent 0"));
         NoErrors();
     }
@@ -75,7 +75,7 @@ public class SchoolTests : GameStart
         List<CellDataInfo> students = new List<CellDataInfo>();
         player.GetSchoolInfo().GetStudentList(ref students, player);
         Run(Row("commonlist001", students[0].GetName()) + " ClickEvent 0");
-        player.AddMoney(-player.Deposit, BillType.BillType_dailylife);
+        Poor(player);
         float mood = player.GetPeoAttr(PeoAttr.PeoAttr_xq);
         Assert.Contains("准备付款时才发现自己没那么多钱", Run("PopBox BtnClickEvent 2"));
         Assert.True(player.GetPeoAttr(PeoAttr.PeoAttr_xq) < mood);
@@ -86,10 +86,7 @@ public class SchoolTests : GameStart
     public void AChildIsSentToSchool()
     {
         PeopleInfo player = NewLife();
-        PeopleInfo wife = Game.GameDataManager.PeopleM.GeneralPeopleInfo(true);
-        wife.Sex = !player.Sex;
-        FamilyManager.JieHun(player, wife, 0);
-        PeopleInfo child = (player.Sex ? player : wife).DirBirthChild(player.Sex ? wife : player, Game.GameDataManager.Day - 6 * 360);
+        PeopleInfo child = BirthChild(player, Marry(player), 6);
         child.NameStr = "小宝";
         Run("FuncUI GuanXiClick");
         Run(Row("guanxi", "小宝") + " ClickEvent 0");

@@ -86,7 +86,7 @@ public class StockTests : GameStart
         Assert.Equal("1800000", player.Deposit.ToString());
         Assert.Contains("新增容量成功", screen);
 
-        player.AddMoney(-player.Deposit, BillType.BillType_dailylife);
+        Poor(player);
         Run("FuncUI AddOwnSizeClick");
         screen = Run("PopBox BtnClickEvent 0");
         Assert.Contains("个人存款不足！", screen);

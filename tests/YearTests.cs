@@ -24,15 +24,10 @@ public class YearTests : GameStart
         }
     }
 
-    static void MakePoor(PeopleInfo player)
-    {
-        player.AddMoney(-player.Deposit, BillType.BillType_dailylife);
-    }
-
     static PeopleInfo Die()
     {
         PeopleInfo player = NewLife();
-        MakePoor(player);
+        Poor(player);
         Run("FuncUI NextClick");
         Run("YearEndSettle BtnClickEvent 0");
         Assert.Contains("重新开局", Run("YearEndSettle BtnClickEvent 2"));
@@ -43,9 +38,8 @@ public class YearTests : GameStart
 
     static PeopleInfo BirthChild(PeopleInfo player, int age, string name)
     {
-        PeopleInfo mother = Game.GameDataManager.PeopleM.GeneralPeopleInfo(true);
-        mother.Sex = true;
-        PeopleInfo child = mother.DirBirthChild(player, Game.GameDataManager.Day - age * 360);
+        PeopleInfo spouse = player.Spouse() ?? Marry(player);
+        PeopleInfo child = BirthChild(player, spouse, age);
         child.NameStr = name;
         return child;
     }
@@ -76,7 +70,7 @@ public class YearTests : GameStart
     public void ShortBillOffersToOweThroughAnAd()
     {
         PeopleInfo player = NewLife();
-        MakePoor(player);
+        Poor(player);
         Run("FuncUI NextClick");
         string screen = Run("YearEndSettle BtnClickEvent 0");
         Assert.Contains("可用资金不足！", screen);
@@ -191,10 +185,7 @@ public class YearTests : GameStart
     public void ABirthIsAnnouncedAndTheNewbornRenamed()
     {
         PeopleInfo player = NewLife();
-        PeopleInfo wife = Game.GameDataManager.PeopleM.GeneralPeopleInfo(true);
-        wife.Sex = !player.Sex;
-        wife.DateOfBirth = player.DateOfBirth;
-        FamilyManager.JieHun(player, wife, 0);
+        PeopleInfo wife = Marry(player);
         PeopleInfo mother = player.Sex ? player : wife;
         mother.HuaiYunEvent(player.Sex ? wife : player, Game.GameDataManager.Day - 200);
 
