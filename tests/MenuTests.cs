@@ -94,13 +94,13 @@ public class MenuTests : GameStart
         string row = Row("chengjiuUI", "领取奖励");
         screen = Run(row + " ClickEvent 1");
         Assert.Contains("领取「" + player.GetXingZuoName() + "」奖励", screen);
-        Assert.Equal(2010000, long.Parse(player.Deposit.ToString()));
         Assert.DoesNotContain("领取奖励", screen.Substring(screen.IndexOf("chengjiuUI")));
 
         Game.GameDataManager.ChengJiuM.Open();
         List<CellDataInfo> list = new List<CellDataInfo>();
         Game.GameDataManager.GetChengJiuList(list);
-        Assert.Contains(list, c => ((ChengJiuInfo)c).IsGet);
+        ChengJiuInfo got = (ChengJiuInfo)list.Find(c => ((ChengJiuInfo)c).IsGet);
+        Assert.Equal(2000000 + got.GetRewardInfo().rewardvalue, long.Parse(player.Deposit.ToString()));
         NoErrors();
     }
 

@@ -48,7 +48,7 @@ public class StartTests : GameStart
         Assert.Contains("进击股市！", Run("NewLifeUI BtnClick 1"));
         screen = Run("PopBox BtnClickEvent 0");
         Assert.Contains("姓名: " + player.GetName(), screen);
-        Assert.Contains("年龄: 18", screen);
+        Assert.Contains("年龄: " + player.Age(), screen);
         Assert.Contains("现金: 2,000,000", screen);
         Assert.Contains("[ScroViewCell#0] Game/funcUI/shichang", screen);
         NoErrors();

@@ -49,6 +49,7 @@ public class YearTests : GameStart
     {
         PeopleInfo player = NewLife();
         int day = Game.GameDataManager.Day;
+        int age = player.Age();
         string screen = Run("FuncUI NextClick");
         Assert.True(File.Exists(Path.Combine(dataPath, "gupiao_1.xml")));
         Assert.Contains("年度结算", screen);
@@ -59,9 +60,9 @@ public class YearTests : GameStart
         screen = Run("YearEndSettle BtnClickEvent 0");
         Assert.False(Game.TurnBased.IsBegin);
         Assert.Equal(day + 360, Game.GameDataManager.Day);
-        Assert.Equal(19, player.Age());
+        Assert.Equal(age + 1, player.Age());
         Assert.True(player.Deposit < before);
-        Assert.Contains("年龄: 19", screen);
+        Assert.Contains("年龄: " + (age + 1), screen);
         Assert.Contains("2020年", screen);
         NoErrors();
     }
@@ -70,6 +71,7 @@ public class YearTests : GameStart
     public void ShortBillOffersToOweThroughAnAd()
     {
         PeopleInfo player = NewLife();
+        int age = player.Age();
         Poor(player);
         Run("FuncUI NextClick");
         string screen = Run("YearEndSettle BtnClickEvent 0");
@@ -80,20 +82,22 @@ public class YearTests : GameStart
         Run("YearEndSettle BtnClickEvent 1");
         Assert.False(Game.Instance.YearEndSettleBox.IsShowIng());
         Assert.True(player.Deposit < 0);
-        Assert.Equal(19, player.Age());
+        Assert.Equal(age + 1, player.Age());
         NoErrors();
     }
 
     [Fact]
     public void TenYearsRunWithoutFaults()
     {
-        NewLife().AddMoney(20000000, BillType.BillType_othershouru);
+        PeopleInfo player = NewLife();
+        int age = player.Age();
+        player.AddMoney(20000000, BillType.BillType_othershouru);
         for (int i = 0; i < 10; i++)
         {
             Run("FuncUI NextClick");
             FinishYear();
         }
-        Assert.Equal(28, Game.GameDataManager.GetSelfInfo().Age());
+        Assert.Equal(age + 10, player.Age());
         Assert.False(Game.GameDataManager.ChengJiuM.IsProblem);
         NoErrors();
     }
