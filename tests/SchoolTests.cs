@@ -25,6 +25,7 @@ public class SchoolTests : GameStart
         Run("PopBox BtnClickEvent 0");
         Run("PopBox BtnClickEvent 0");
         Assert.NotEqual(SchoolType.School_null, player.GetSchoolInfo().SchoolType);
+        Assert.Contains("毕业日期: " + player.GetSchoolInfo().GetEndYear() + "年12月30日", Run("FuncUI SchoolClick"));
         Assert.True(player.Deposit < cash);
 
         float before = player.GetLearnLevel();

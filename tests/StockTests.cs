@@ -125,8 +125,17 @@ public class StockTests : GameStart
         NewLife();
         Buy(FirstOpenStock(), 10);
         Run("FuncUI NextClick");
-        Run("YearEndSettle BtnClickEvent 0");
-        string screen = Run("FuncUI LineChatClick");
+        string screen = Run("YearEndSettle BtnClickEvent 0");
+        GuPiaoCellInfo first = FirstOpenStock();
+        List<GuPiaoPriceInfo> history = new List<GuPiaoPriceInfo>();
+        first.GetHistorydatalist(history);
+        int year = Game.GameDataManager.GetTimeInfo().year;
+        float a = history.Find(p => p.year == year - 1).value / 100, b = history.Find(p => p.year == year).value / 100;
+        string row = screen.Substring(screen.IndexOf("shichang/content/cellPrefab(Clone)/name: " + first.GetName()));
+        float shown = float.Parse(row.Substring(row.IndexOf(">(") + 2, row.IndexOf("%)") - row.IndexOf(">(") - 2));
+        Assert.InRange(shown, (b - a) / (1 + a) * 100 - 0.01f, (b - a) / (1 + a) * 100 + 0.01f);
+
+        screen = Run("FuncUI LineChatClick");
         List<CellDataInfo> open = new List<CellDataInfo>();
         Game.GameDataManager.FamilyM.GetCanUseShiChangGuPiaoList(ref open);
         foreach (CellDataInfo stock in open)
@@ -137,6 +146,8 @@ public class StockTests : GameStart
         List<UnityEngine.Component> charts = Scene.Active("LineChat");
         Assert.Equal(open.Count, charts.Count);
         Assert.NotEmpty(((LineChat)charts[0]).mesh.vertices);
+        Assert.All(((LineChat)charts[0]).mesh.vertices, v => Assert.True(v.position.x < 50));
+        Run(Row("linechatui", first.GetName()) + " ClickEvent 0");
         Run("LineChatUI BackClick");
         Assert.False(Game.Instance.LineChatUI.gameObject.activeSelf);
         NoErrors();

@@ -47,10 +47,11 @@ public class LineChat : Graphic
     Vector2 GetPos(Vector2 data)
     {
         Rect rect = rectTransform.rect;
-        float xmax = Mathf.Max(1, datas.Length - 1);
+        float xrange = axleMaxValue.x - axleMinValue.x;
+        float x = xrange == 0 ? 0 : (data.x - axleMinValue.x) / xrange;
         float yrange = axleMaxValue.y - axleMinValue.y;
         float y = yrange == 0 ? 0 : (data.y - axleMinValue.y) / yrange;
-        return new Vector2(data.x / xmax * rect.width, y * rect.height);
+        return new Vector2(x * rect.width, y * rect.height);
     }
 
     protected override void OnPopulateMesh(VertexHelper vh)

@@ -190,7 +190,7 @@ public class SchoolUI : MonoBehaviour,IUIManager
             string schoolNameStr = string.Format("{0}({1})", info.GetName(), info.GetLvlStr());
             schoolInfoText1.text = LgManager.GetKeyValue(LgManager.GetLgById(80), schoolNameStr);
 
-            TimeInfo endTimeInfo = GlobaleData.GetTimeInfo(info.GetEndYear());
+            TimeInfo endTimeInfo = GlobaleData.GetTimeInfo(info.GetEndYear() * 360);
             string endTimeStr = string.Format(LgManager.GetLgById(19), endTimeInfo.year
                 , endTimeInfo.month, endTimeInfo.day);
 

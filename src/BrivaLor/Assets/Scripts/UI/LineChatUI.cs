@@ -5,7 +5,7 @@ using UnityEngine.UI;
 public class LineChatUI : MonoBehaviour, IUIManager
 {
     ScroViewList dateScroList;
-    TargetCellInfo selDateInfo;
+    GuPiaoCellInfo selDateInfo;
 
     [SerializeField]
     private Image bgnode;
@@ -143,7 +143,7 @@ public class LineChatUI : MonoBehaviour, IUIManager
     }
     void DateCellClick(CellDataInfo dateInfo,int type)
     {
-        this.selDateInfo = (TargetCellInfo)dateInfo;
+        this.selDateInfo = (GuPiaoCellInfo)dateInfo;
         if (this.selDateInfo == null)
         {
             return;

@@ -339,12 +339,12 @@ public class FuncUI : MonoBehaviour, IUIManager
             }
             else if (0f <= changeRate)
             {
-                string testStr22 = string.Format("<color=#db0a0aff>(+{0}%)</color>", changeRate.ToString("F2"));
+                string testStr22 = string.Format("<color=#db0a0aff>(+{0}%)</color>", (changeRate * 100).ToString("F2"));
                 numtext.text = testStr22;
             }
             else
             {
-                string testStr21 = string.Format("<color=#74bc45ff>({0}%)</color>", changeRate.ToString("F2"));
+                string testStr21 = string.Format("<color=#74bc45ff>({0}%)</color>", (changeRate * 100).ToString("F2"));
                 numtext.text = testStr21;
             }
         }
