@@ -741,7 +741,7 @@ public class WorkInfo : CellDataInfo
             xuelievl = Mathf.Max(xuelievl, 1000);
             xuelievl = (xuelievl / 200) * 200;
             //---打扫卫生
-            if (type == WorkType.WorkType_qingjiegong && value < 5)
+            if (type == WorkType.WorkType_null || (type == WorkType.WorkType_qingjiegong && value < 5))
             {
                 xuelievl = 0;
             }

@@ -1253,7 +1253,7 @@ public class FamilyManager {
             peo.SetInitDeposit(UnityEngine.Random.Range(10,1000));
             return;
         }
-        long far = (long)(soufeirate * everymonthsend_aim) * workage * 9;
+        long far = (long)(soufeirate * everymonthsend_aim) * workageday * 9;
         far = far/100 * 100;
         peo.SetInitDeposit(far);
         Debug.Log(peo.GetName() + "初始存款：" + far.ToString());

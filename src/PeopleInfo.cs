@@ -1555,7 +1555,7 @@ public class PeopleInfo : CellDataInfo
     public void AddMoney(BigInteger2.BigInteger money, BillType type)
     {
         Deposit += money;
-        AddBillInfo(type, long.Parse(money.ToString()));
+        AddBillInfo(type, -long.MaxValue <= money && money <= long.MaxValue ? long.Parse(money.ToString()) : long.MaxValue);
     }
     //////////////////////////////  个人相关经济 end
 
@@ -1645,7 +1645,7 @@ public class PeopleInfo : CellDataInfo
 
     public int GetBirthTotalDay(int day)
     {        
-        int todayDay = Game.GameDataManager.Day;
+        int todayDay = day;
         int birthday = DateOfBirth;
         int ret = todayDay - birthday;
         if (ret <= 0)

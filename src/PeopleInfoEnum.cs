@@ -24,7 +24,7 @@ public class PeopleInfoEnum
         new GeneInfoStruct(GeneType.GeneType_zs, "IQ Gene", "Initial IQ +{0}"),
         new GeneInfoStruct(GeneType.GeneType_yz, "Looks Gene", "Initial Looks +{0}"),
         new GeneInfoStruct(GeneType.GeneType_lx, "Moral Gene", "Initial Moral +{0}"),
-        new GeneInfoStruct(GeneType.GeneType_lx, "Health Gene", "Initial Health +{0}"),
+        new GeneInfoStruct(GeneType.GeneType_jk, "Health Gene", "Initial Health +{0}"),
         new GeneInfoStruct(GeneType.GeneType_ms, "Fame Gene", "Initial Fame +{0}"),
         new GeneInfoStruct(GeneType.GeneType_xq, "Mood Gene", "Initial Mood +{0}"),
         new GeneInfoStruct(GeneType.GeneType_cs, "Longevity Gene", "Life limit +{0} years" ),
@@ -44,7 +44,7 @@ public class PeopleInfoEnum
         new GeneInfoStruct(GeneType.GeneType_zs, "智商基因", "初始智商值 +{0}"),
         new GeneInfoStruct(GeneType.GeneType_yz, "颜值基因", "初始颜值值 +{0}"),
         new GeneInfoStruct(GeneType.GeneType_lx, "良心基因", "初始良心值 +{0}"),
-        new GeneInfoStruct(GeneType.GeneType_lx, "健康基因", "初始健康值 +{0}"),
+        new GeneInfoStruct(GeneType.GeneType_jk, "健康基因", "初始健康值 +{0}"),
         new GeneInfoStruct(GeneType.GeneType_ms, "名声基因", "初始名声值 +{0}"),
         new GeneInfoStruct(GeneType.GeneType_xq, "心情基因", "初始心情值 +{0}"),
         new GeneInfoStruct(GeneType.GeneType_cs, "长寿基因", "生命上限 +{0}年" ),
@@ -61,11 +61,11 @@ public class PeopleInfoEnum
 
     static GanHuoInfoStruct[] ganhuoinfoarr_cn = {
         new GanHuoInfoStruct(GanHuoType.GanHuoType_xiwan, "洗碗", "给别人洗碗"),
-        new GanHuoInfoStruct(GanHuoType.GanHuoType_xiwan, "拖地", "给别人拖地"),
-        new GanHuoInfoStruct(GanHuoType.GanHuoType_xiwan, "收银", "给别人收银"),
-        new GanHuoInfoStruct(GanHuoType.GanHuoType_xiwan, "发传单", "给别人发传单"),
-        new GanHuoInfoStruct(GanHuoType.GanHuoType_xiwan, "搬砖", "给工地搬砖"),
-        new GanHuoInfoStruct(GanHuoType.GanHuoType_xiwan, "洗车", "给别人洗车"),
+        new GanHuoInfoStruct(GanHuoType.GanHuoType_tuodi, "拖地", "给别人拖地"),
+        new GanHuoInfoStruct(GanHuoType.GanHuoType_shouyinyuan, "收银", "给别人收银"),
+        new GanHuoInfoStruct(GanHuoType.GanHuoType_fachuandan, "发传单", "给别人发传单"),
+        new GanHuoInfoStruct(GanHuoType.GanHuoType_banzhuang, "搬砖", "给工地搬砖"),
+        new GanHuoInfoStruct(GanHuoType.GanHuoType_xiche, "洗车", "给别人洗车"),
     };
 
     static GuPiaoInfoStruct[] gupiaoinfoarr_cn = {
@@ -230,8 +230,8 @@ public class PeopleInfoEnum
          new FangChanInfoStruct(FangChanType.FangChanType_changtanyuanlu,60000000,19, "长滩原麓别墅",""),
          new FangChanInfoStruct(FangChanType.FangChanType_tianyuanmuge,70000000,20, "田园牧歌别墅",""),
          new FangChanInfoStruct(FangChanType.FangChanType_jinxiuxian,80000000,21, "锦绣玺岸别墅",""),
-         new FangChanInfoStruct(FangChanType.FangChanType_aerle,90000000,22, "中俊天玺别墅",""),
-         new FangChanInfoStruct(FangChanType.FangChanType_zhongjuntianxi,100000000,23, "阳光阿尔勒别墅",""),
+         new FangChanInfoStruct(FangChanType.FangChanType_aerle,90000000,22, "阳光阿尔勒别墅",""),
+         new FangChanInfoStruct(FangChanType.FangChanType_zhongjuntianxi,100000000,23, "中俊天玺别墅",""),
          new FangChanInfoStruct(FangChanType.FangChanType_nanshanyuanzi,150000000,25, "南山院子别墅",""),
     };
 
@@ -409,14 +409,14 @@ public class PeopleInfoEnum
 
     static string[] petsAttrname_en = { "EQ", "Looks", "Health", "Mood", unkonwstr };
 
-    static string[] petsAttrname_cn = { "智商","颜值", "健康",  
+    static string[] petsAttrname_cn = { "情商","颜值", "健康",  
         "心情" ,unkonwstr };
 
     static string[] placename_en =
     {
         "HeBei","ShanXi","LiaoNing","JiLin","HeiLongJiang","JiangSu","ZheJiang","AnHui","FuJian",
         "JiangXi","ShanDong","HeNan","HuBei","HuNan","GuangDong","HaiNan","SiChuan","GuiZhou",
-        "YunNan","ShanXi","GanSu","QingHai","TaiWan","BeiJing","TianJing","SHangHai","Chongqing",unkonwstr
+        "YunNan","ShaanXi","GanSu","QingHai","TaiWan","BeiJing","TianJing","SHangHai","Chongqing",unkonwstr
     };
 
     static string[] placename_cn =

@@ -82,6 +82,9 @@ public class MenuTests : GameStart
         BigInteger2.BigInteger cash = player.Deposit;
         Run(row + " ClickEvent 1");
         Assert.Equal(cash, player.Deposit);
+
+        player.DateOfBirth = Game.GameDataManager.Day - 99 * 360;
+        Assert.Contains("已完成:2/10", Run("TargetUI Show"));
         NoErrors();
     }
 
@@ -101,6 +104,16 @@ public class MenuTests : GameStart
         Game.GameDataManager.GetChengJiuList(list);
         ChengJiuInfo got = (ChengJiuInfo)list.Find(c => ((ChengJiuInfo)c).IsGet);
         Assert.Equal(2000000 + got.GetRewardInfo().rewardvalue, long.Parse(player.Deposit.ToString()));
+
+        // 没有 petnum 的旧存档也能打开
+        string path = Application.persistentDataPath + "/gupiao_chengjiu.xml";
+        string text = File.ReadAllText(path);
+        string older = text.Substring(0, text.Length - GlobaleData.GetFileOffset()).Replace("petnum=\"0\" ", "");
+        File.WriteAllText(path, older + "\n<tail  time=\"" + StrHadle.GetMD5Hash(System.Security.Cryptography.MD5.Create(), older) + "\"/>\n</kakaku>");
+        Game.GameDataManager.ChengJiuM.Open();
+        list.Clear();
+        Game.GameDataManager.GetChengJiuList(list);
+        Assert.Contains(list, c => ((ChengJiuInfo)c).IsGet);
         NoErrors();
     }
 

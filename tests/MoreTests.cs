@@ -45,6 +45,37 @@ public class MoreTests : GameStart
         Assert.Contains("进行升级", Run(row + " ClickEvent -1"));
         Assert.Contains("升级至", Run("PopBox BtnClickEvent 0"));
 
+        // 十次延寿改造：成功几次，寿命加几年
+        string life = Row("shiyanUI", "延寿实验室");
+        Run(life + " ClickEvent -1");
+        Run("PopBox BtnClickEvent 0");
+        List<CellDataInfo> labs = new List<CellDataInfo>();
+        Game.GameDataManager.FamilyM.GetShiYanList(ref labs);
+        ShiYanCellInfo cs = (ShiYanCellInfo)labs[(int)ShiYanType.ShiYan_cs];
+        while (cs.GetLevel() < 99)
+        {
+            cs.BeginUpgrade();
+        }
+        int yuji = player.DateOfYuJiDead;
+        Run(life + " ClickEvent -2");
+        UnityEngine.Random.InitState(1);
+        screen = Run("PopBox BtnClickEvent 0");
+        string done = "改造成功「生命」+";
+        int n = int.Parse(screen.Substring(screen.IndexOf(done) + done.Length).Split('\n')[0]);
+        Assert.True(n > 1);
+        Assert.Equal(yuji + 360 * n, player.DateOfYuJiDead);
+
+        // 60 级起升级费用翻倍
+        ShiYanCellInfo lab = (ShiYanCellInfo)labs[0];
+        while (lab.GetLevel() < 60)
+        {
+            lab.BeginUpgrade();
+        }
+        player.AddMoney(10000000, BillType.BillType_dailylife);
+        BigInteger2.BigInteger cash = player.Deposit;
+        Run(row + " ClickEvent -1");
+        Assert.Equal(cash - 60 * 20000 * 2, player.Deposit);
+
         Poor(player);
         Run(row + " ClickEvent -2");
         Assert.Contains("个人存款不足！", Run("PopBox BtnClickEvent 1"));

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Xml;
 using Xunit;
 
 public class StockTests : GameStart
@@ -39,6 +40,10 @@ public class StockTests : GameStart
         Assert.Equal(100, Game.GameDataManager.FamilyM.GetPlayerCurGuPiaoNumByType(stock.GupiaoType));
         Assert.Contains("买入「" + stock.GetName() + "」", screen);
         Assert.Contains("[ScroViewCell#", screen.Substring(screen.IndexOf("/own/") - 40));
+
+        // 存款超出 64 位整数
+        player.AddMoney(new BigInteger2.BigInteger("10000000000000000000", 10), BillType.BillType_dailylife);
+        Assert.Contains("你当前最多可购买 900 股", Run(Row("shichang", stock.GetName()) + " ClickEvent 0"));
         NoErrors();
     }
 
@@ -135,6 +140,16 @@ public class StockTests : GameStart
         float shown = float.Parse(row.Substring(row.IndexOf(">(") + 2, row.IndexOf("%)") - row.IndexOf(">(") - 2));
         Assert.InRange(shown, (b - a) / (1 + a) * 100 - 0.01f, (b - a) / (1 + a) * 100 + 0.01f);
 
+        // 股价记录从 2010 年才开始：之前的年份补在前面
+        XmlDocument doc = new XmlDocument();
+        doc.LoadXml(first.Save());
+        XmlNode kept = doc.DocumentElement.SelectSingleNode("historydatalist");
+        for (int i = 0; i < 10; i++)
+        {
+            kept.RemoveChild(kept.FirstChild);
+        }
+        first.Open(doc.DocumentElement);
+
         screen = Run("FuncUI LineChatClick");
         List<CellDataInfo> open = new List<CellDataInfo>();
         Game.GameDataManager.FamilyM.GetCanUseShiChangGuPiaoList(ref open);
@@ -147,6 +162,11 @@ public class StockTests : GameStart
         Assert.Equal(open.Count, charts.Count);
         Assert.NotEmpty(((LineChat)charts[0]).mesh.vertices);
         Assert.All(((LineChat)charts[0]).mesh.vertices, v => Assert.True(v.position.x < 50));
+        List<UnityEngine.UI.UIVertex> line = ((LineChat)charts[0]).mesh.vertices;
+        for (int i = 0; i < 9; i++)
+        {
+            Assert.Equal(line[4 * i].position.y, line[4 * i + 1].position.y);
+        }
         Run(Row("linechatui", first.GetName()) + " ClickEvent 0");
         Run("LineChatUI BackClick");
         Assert.False(Game.Instance.LineChatUI.gameObject.activeSelf);

@@ -39,7 +39,7 @@ public class NetWorkTime : MonoBehaviour
 
     IEnumerator GetNetworkTime(string url)
     {
-        UnityWebRequest req = new UnityWebRequest(url);
+        using UnityWebRequest req = new UnityWebRequest(url);
         req.timeout = 3;
 
         yield return req.SendWebRequest();
@@ -175,7 +175,7 @@ public class NetWorkTime : MonoBehaviour
     public void CompareGameTime()
     {
         string savedDayTime = PlayerPrefs.GetString("SavedAfterDayTime", "11/30/2018 00:00:00 AM");
-        DateTime lastTime = Convert.ToDateTime(savedDayTime);
+        DateTime lastTime = Convert.ToDateTime(savedDayTime, System.Globalization.CultureInfo.InvariantCulture);
         int compareTime = DateTime.Compare(GetDay(), lastTime.Date);
         if (compareTime < 0)
         {

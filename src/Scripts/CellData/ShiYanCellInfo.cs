@@ -46,7 +46,7 @@ public class ShiYanCellInfo : CellDataInfo
         }
         if(60 <= preLvl)
         {
-            preLvl *= 2;
+            cost *= 2;
         }
         return cost;
     }

@@ -492,7 +492,7 @@ public class GameDataManager : MonoBehaviour, IGameManager
             int offset = GlobaleData.GetFileOffset();
             Debug.Log("存档数据:" + filetext);
             string filetext1 = filetext.Substring(0, filetext.Length - offset);
-            MD5 md5Hash = MD5.Create();
+            using MD5 md5Hash = MD5.Create();
             string data1 = StrHadle.GetMD5Hash(md5Hash, filetext1);
 
             XmlDocument xmlDoc = new XmlDocument();
@@ -588,7 +588,7 @@ public class GameDataManager : MonoBehaviour, IGameManager
         w.Start();
 
         string filekey = GlobaleData.GetFileKey();
-        MD5 md5Hash = MD5.Create();
+        using MD5 md5Hash = MD5.Create();
         string code = StrHadle.GetMD5Hash(md5Hash, prestr);
         string tail = string.Format("<tail  time=\"{0}\"/>", code);
         string XmlStr = string.Format("{0}\n{1}\n</kakaku>", prestr, tail);

@@ -224,7 +224,7 @@ public class GuPiaoCellInfo : CellDataInfo
 
 	private void PushHistoryData(int year, float v)
 	{
-		if( maxdatacount < historydatalist.Count)
+		if( maxdatacount <= historydatalist.Count)
 		{
 			historydatalist.RemoveAt(0);
 		}
@@ -329,7 +329,7 @@ public class GuPiaoCellInfo : CellDataInfo
 		historydatalist.Clear();
 		GupiaoType = (GuPiaoType)int.Parse(dateElm.GetAttribute("type"));
 		IsOpen = int.Parse(dateElm.GetAttribute("isopen")) == 1;
-		havenum = int.Parse(dateElm.GetAttribute("havenum"));
+		havenum = long.Parse(dateElm.GetAttribute("havenum"));
 		sellrate = float.Parse(dateElm.GetAttribute("sellrate"));
 		buyrate = float.Parse(dateElm.GetAttribute("buyrate"));
 		XmlNodeList hislist = dateElm.SelectSingleNode("historydatalist").ChildNodes;

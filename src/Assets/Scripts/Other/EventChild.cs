@@ -23,6 +23,12 @@ public class ChildKaiXueEVent : GameEvent
     {
         PeopleInfo targetpeo = Game.GameDataManager.PeopleM.GetPeopleInfo(targetid);
         base.Update(year);
+        if (!PeopleInfo.IsCanUse(targetpeo))
+        {
+            UnityEngine.Debug.LogError("error targetpeo");
+            IsDone = true;
+            return false;
+        }
          PopBoxInfo boxinfo = new PopBoxInfo(string.Empty);
         boxinfo.btnTitle[0] = LgManager.GetLgById(10);
         boxinfo.title = string.Empty;

@@ -53,7 +53,7 @@ public class ChengJiuUI : MonoBehaviour, IUIManager
         long max = 0;
         info.GetCurValue(ref cur, ref max);
         Text processtext = cell.transform.Find("process").GetComponent<Text>();
-        processtext.text = LgManager.GetKeyValue(LgManager.GetLgById(389), string.Format("{0}/{1}", Mathf.Min((int)cur, (int)max), max));
+        processtext.text = LgManager.GetKeyValue(LgManager.GetLgById(389), string.Format("{0}/{1}", System.Math.Min(cur, max), max));
 
         bool isfin = info.IsFinish();
         cell.transform.Find("finish").gameObject.SetActive(isfin);

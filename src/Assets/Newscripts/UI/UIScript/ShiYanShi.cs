@@ -243,7 +243,7 @@ public class ShiYanShi : MonoBehaviour,IUIManager
             else
             {
                 attrstr = LgManager.GetLgById(641);
-                selfinfo.DateOfYuJiDead += 360;
+                selfinfo.DateOfYuJiDead += 360 * addcount;
             }
             Game.Instance.LogTextUI.Show(string.Format(LgManager.GetLgById(639),attrstr,addcount),LogType.LogType_good);
         }

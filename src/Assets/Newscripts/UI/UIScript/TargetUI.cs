@@ -30,7 +30,7 @@ public class TargetUI : MonoBehaviour,IUIManager
     {
         FamilyManager mM = Game.GameDataManager.FamilyM;
         PeopleInfo selfinfo = mM.SelfInfo;
-        if (199 <= selfinfo.Age())
+        if (99 <= selfinfo.Age())
         {
             Game.GameDataManager.TargetInfoM.FinishTargetEvent(TargetType.TargetType_life99);
         }

@@ -1108,6 +1108,8 @@ public class XiangQinUI : MonoBehaviour, IUIManager
         bool isal = (UnityEngine.Random.Range(0, 100) < 70);
         if (!isal)
         {
+            Game.GameDataManager.PeopleM.RemovePeople(ouyuPeoPle);
+            ouyuPeoPle = null;
             int[] strs = new int[] { 361, 363, 365 };
             PopBoxInfo p = new PopBoxInfo(string.Empty);
             p.des = LgManager.GetLgById(strs[type]);

@@ -452,7 +452,7 @@ public class SchoolUI : MonoBehaviour,IUIManager
             }
             else if (age <= 12)
             {
-                long[] costPool = { 199, 299, 499, 599, 699, 899, 999, 1999, 2999 ,399 , 4999};
+                long[] costPool = { 199, 299, 499, 599, 699, 899, 999, 1999, 2999 ,3999 , 4999};
                 int index = Random.Range(0, costPool.Length);
                 cost = costPool[index];
             }

@@ -545,7 +545,7 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 				long wages = selDateInfo.GetWages ();
                 long giftMoney = 0;
                 BigInteger2.BigInteger fromMoney = selDateInfo.Deposit;
-                bool b = true;
+                bool b = false;
                 if (wages == 0)
 					b = true;
                 else {
@@ -571,8 +571,9 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 					string text2 = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, -1, 50);
 					retPopInfo.des += text + text2;
 				}else{
-					selDateInfo.AddMoney (giftMoney, BillType.BillType_dailylife);
-					retPopInfo.des = string.Format(LgManager.GetLgById(308), rencheng);
+					selDateInfo.AddMoney (-giftMoney, BillType.BillType_dailylife);
+					selfInfo.AddMoney (giftMoney, BillType.BillType_dailylife);
+					retPopInfo.des = string.Format(LgManager.GetLgById(308), rencheng, GlobaleData.MoneySplit(giftMoney));
 					
 					string text = FamilyManager.RandomPeoAttr(selfInfo, 1, 30);
 					string text2 = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, -1, 40);

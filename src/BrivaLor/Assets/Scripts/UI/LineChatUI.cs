@@ -76,7 +76,7 @@ public class LineChatUI : MonoBehaviour, IUIManager
         int datafirstyear = datalist[0].year;
         for(int i= startyear; i < datafirstyear; i++)
         {
-            datalist.Add(new GuPiaoPriceInfo(i, 0));
+            datalist.Insert(i - startyear, new GuPiaoPriceInfo(i, 0));
         }
 
         List<int> buydatas = new List<int>();

@@ -185,9 +185,9 @@ public class MainUI : MonoBehaviour,IUIManager
             if (this.stepTime <= this.curStep)
             {
                 this.curStep = 0;
+                this.curprocess++;
+                SetProcess(this.curprocess);
             }
-            this.curprocess++;
-            SetProcess(this.curprocess);
             if (100 <= this.curprocess)
             {
                 SetLoadState(LoadState.LoadState_finish);

@@ -88,7 +88,7 @@ public class HeadNode : MonoBehaviour {
                 return "headicon/laoren_girl";
             }
         }
-        if (age <= 1) {
+        if (age <= 2) {
             return "headicon/yinger_boy";
         }
         else if (age <= 18) {

@@ -139,7 +139,7 @@ public class ChengJiuManager : IGameManager
         string str = string.Format("{0}\n{1}", fileHeader, chengjiuLists);
 
         string key = GlobaleData.GetFileKey();
-        MD5 md5 = MD5.Create();
+        using MD5 md5 = MD5.Create();
         string tail = StrHadle.GetMD5Hash(md5, str);
         tail = string.Format("<tail  time=\"{0}\"/>", tail);
         str = string.Format("{0}\n{1}\n</kakaku>", str, tail);
@@ -160,7 +160,7 @@ public class ChengJiuManager : IGameManager
             Debug.Log("成就数据:" + content);
             string srcStr = content.Substring(0, content.Length - offset);
 
-            MD5 md5 = MD5.Create();
+            using MD5 md5 = MD5.Create();
             string oldTail = StrHadle.GetMD5Hash(md5, srcStr);
             // 验证MD5
             XmlDocument xml = new XmlDocument();
@@ -230,7 +230,10 @@ public class ChengJiuManager : IGameManager
             PetAttr_ms = Int32.Parse(chengjiulist.GetAttribute("PetAttr_ms"));
             PetAttr_xq = Int32.Parse(chengjiulist.GetAttribute("PetAttr_xq"));
             PetAttr_all = Int32.Parse(chengjiulist.GetAttribute("PetAttr_all"));
-			IsProblem = Int32.Parse(chengjiulist.GetAttribute("petnum")) == 1;
+            if (chengjiulist.HasAttribute("petnum"))
+            {
+                IsProblem = Int32.Parse(chengjiulist.GetAttribute("petnum")) == 1;
+            }
             if (chengjiulist.HasAttribute("ShenShouAttact"))
             {
                 ShenShouAttact = Int32.Parse(chengjiulist.GetAttribute("ShenShouAttact"));

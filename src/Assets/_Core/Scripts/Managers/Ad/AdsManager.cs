@@ -110,6 +110,12 @@ public class AdsManager : MonoBehaviour
 
                 StartCoroutine(AdsFinishEvent_zixiancheng());
             }
+            else
+            {
+                palyAdsInfo.asdState = AdsState.AdsState_playError;
+
+                StartCoroutine(AdsFinishEvent_zixiancheng());
+            }
             Ready();
         }
     }

@@ -477,7 +477,7 @@ public class FuncUI : MonoBehaviour, IUIManager
     {
         FamilyManager familyM = Game.GameDataManager.FamilyM;
         BigInteger2.BigInteger history = familyM.GetSelfDeposit();
-        long tt = long.Parse(history.ToString());
+        long tt = history < long.MaxValue ? long.Parse(history.ToString()) : long.MaxValue;
         long curpice = this.curgupiaocellinfo.GetCurSellPrice();
         long num = tt / curpice;
 
@@ -932,22 +932,19 @@ public class FuncUI : MonoBehaviour, IUIManager
     }
     public void PlayAds_FuHuo(PalyAdsInfo palyAdsInfo)
     {
-        if (palyAdsInfo.asdState == AdsState.AdsState_playOk)
+        int adsstate = (int)palyAdsInfo.asdState;
+        switch (adsstate)
         {
-            int adsstate = (int)palyAdsInfo.asdState;
-            switch (adsstate)
-            {
-                case (int)AdsState.AdsState_playNoTweenCount:
-                    Game.Instance.LogTextUI.Show(LgManager.GetLgById(394), LogType.LogType_error);
-                    break;
-                case (int)AdsState.AdsState_playOk:
-                    Game.Instance.PopBox.Hide();
-                    this.RebornEvent(RebornType.RebornType_fuhuo);
-                    break;
-                default:
-                    Game.Instance.LogTextUI.Show(LgManager.GetLgById(394), LogType.LogType_error);
-                    break;
-            }
+            case (int)AdsState.AdsState_playNoTweenCount:
+                Game.Instance.LogTextUI.Show(LgManager.GetLgById(394), LogType.LogType_error);
+                break;
+            case (int)AdsState.AdsState_playOk:
+                Game.Instance.PopBox.Hide();
+                this.RebornEvent(RebornType.RebornType_fuhuo);
+                break;
+            default:
+                Game.Instance.LogTextUI.Show(LgManager.GetLgById(394), LogType.LogType_error);
+                break;
         }
     }
 
@@ -964,27 +961,27 @@ public class FuncUI : MonoBehaviour, IUIManager
                 //播放完成，隔的时间太短了，标记为问题数据 
                 Game.GameDataManager.ChengJiuM.IsProblem = true;
             }
-            int adsstate = (int)palyAdsInfo.asdState;
-            switch (adsstate)
-            {
-                case (int)AdsState.AdsState_playNoTweenCount:
+        }
+        int adsstate = (int)palyAdsInfo.asdState;
+        switch (adsstate)
+        {
+            case (int)AdsState.AdsState_playNoTweenCount:
+                Game.Instance.LogTextUI.Show(LgManager.GetLgById(489), LogType.LogType_error);
+                break;
+            case (int)AdsState.AdsState_playOk:
+                if (Game.GameDataManager.ChengJiuM.PlayAdsCount == 0)
+                {
                     Game.Instance.LogTextUI.Show(LgManager.GetLgById(489), LogType.LogType_error);
-                    break;
-                case (int)AdsState.AdsState_playOk:
-                    if (Game.GameDataManager.ChengJiuM.PlayAdsCount == 0)
-                    {
-                        Game.Instance.LogTextUI.Show(LgManager.GetLgById(489), LogType.LogType_error);
-                        return;
-                    }
+                    return;
+                }
 
-                    Game.Instance.PopBox.Hide();
-                    Game.Instance.CommonListUI001.Hide();
-                    this.RebornEvent(RebornType.RebornType_jicheng);
-                    break;
-                default:
-                    Game.Instance.LogTextUI.Show(LgManager.GetLgById(489), LogType.LogType_error);
-                    break;
-            }
+                Game.Instance.PopBox.Hide();
+                Game.Instance.CommonListUI001.Hide();
+                this.RebornEvent(RebornType.RebornType_jicheng);
+                break;
+            default:
+                Game.Instance.LogTextUI.Show(LgManager.GetLgById(489), LogType.LogType_error);
+                break;
         }
     }
 
