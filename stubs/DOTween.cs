@@ -1,4 +1,4 @@
-// DOTween 的替身：序列在引擎替身的时钟上运行，到点触发回调，Kill(id) 取消（design.md 规则 11）。
+// DOTween 的替身：序列在引擎替身的时钟上运行，到点触发回调，Kill(id) 取消。
 using UnityEngine;
 
 namespace DG.Tweening

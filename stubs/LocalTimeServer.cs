@@ -1,5 +1,5 @@
 // 本地时间服务器（替身）：游戏的 NetWorkTime 向网站要日期（Date 头）；这台小 HTTP 服务器在本机回环端口上
-// 对任何 GET 回 200 和当前日期（design.md 规则 13）。
+// 对任何 GET 回 200 和当前日期。
 using System;
 using System.Net;
 using System.Net.Sockets;

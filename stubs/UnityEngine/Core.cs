@@ -1,4 +1,4 @@
-// Unity 引擎的替身：时钟、带种子的随机数、数学、日志、应用、PlayerPrefs 文件、占位资源、值类型（design.md 规则 4-7、14）。
+// Unity 引擎的替身：时钟、带种子的随机数、数学、日志、应用、PlayerPrefs 文件、占位资源、值类型。
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,5 +1,5 @@
 // Unity 引擎的替身：帧循环。生命周期（Awake/OnEnable/Start/Update/OnDisable）、协程、固定步长的时钟、
-// 定时回调（DOTween 与广告替身用），以及游戏结束时的 OnApplicationPause / OnApplicationQuit（design.md 规则 3、4）。
+// 定时回调（DOTween 与广告替身用），以及游戏结束时的 OnApplicationPause / OnApplicationQuit。
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 // Unity 引擎网络与安卓部分的替身：UnityWebRequest 发真实的 HTTP 请求；设置 PROGRAM_WEB_REDIRECT（如 http://127.0.0.1:5000）
-// 时，所有请求改发到本机这台服务器，路径不变，不出本机（design.md 规则 9）。安卓权限总是已授予，Java 对象调用不做事。
+// 时，所有请求改发到本机这台服务器，路径不变，不出本机。安卓权限总是已授予，Java 对象调用不做事。
 using System;
 using System.Collections.Generic;
 using System.Linq;

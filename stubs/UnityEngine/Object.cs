@@ -1,5 +1,5 @@
 // Unity 引擎的替身：对象、组件、变换层级（GameObject / Component / Transform / MonoBehaviour）。
-// 场景与预制件不写：添加组件时，序列化的组件或 GameObject 字段为空就补一个以字段命名的子节点（design.md 规则 1、2）。
+// 场景与预制件不写：添加组件时，序列化的组件或 GameObject 字段为空就补一个以字段命名的子节点。
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -153,7 +153,7 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
 
-        // 替身规则 2：没有该组件的对象上取组件时补一个
+        // 替身：没有该组件的对象上取组件时补一个
         public T GetComponent<T>()
         {
             Component comp = gameObject.GetComponent(typeof(T));
@@ -240,7 +240,7 @@ namespace UnityEngine
             list.Insert(0, this);
         }
 
-        // 替身规则 2：路径上缺少的节点按名字补出来
+        // 替身：路径上缺少的节点按名字补出来
         public Transform Find(string path)
         {
             Transform cur = this;

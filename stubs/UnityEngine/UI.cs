@@ -1,5 +1,5 @@
 // Unity 引擎 UI 的替身：Text、Image、Button、Toggle、InputField、Slider、ScrollRect、Graphic 与 VertexHelper，
-// 带值与事件；标脏的 Graphic 在帧末调用 OnPopulateMesh（design.md 规则 8）。另含 UnityEngine.Events 与几个只被 using 的命名空间。
+// 带值与事件；标脏的 Graphic 在帧末调用 OnPopulateMesh。另含 UnityEngine.Events 与几个只被 using 的命名空间。
 using System;
 using System.Collections.Generic;
 using UnityEngine.Events;
