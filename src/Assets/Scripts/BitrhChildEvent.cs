@@ -6,9 +6,9 @@ public class BitrhChildEvent : GameEvent
 {
     public int targetId;
 
-    string str___0;
-    string str___1;
-    string str___2;
+    string birthStr;
+    string tipsStr;
+    string parentStr;
     List<PeopleInfo> childlist = new List<PeopleInfo>();
 
     #region construct
@@ -73,29 +73,29 @@ public class BitrhChildEvent : GameEvent
         string backstr = string.Format("{0} {1:D2}:{2:D2}:{3:D2}\n", timestr, hour, min, sen);
         if (targetId == selfinfo.PeoPleID)
         {
-            str___0= string.Format(LgManager.GetLgById(StringData.g_string_id_231), 
+            birthStr= string.Format(LgManager.GetLgById(StringData.g_string_id_231), 
                 backstr ,childlist.Count);
             ChengHuType gxtype = PeopleInfoEnum.GetTeSuGuanXi(selfinfo, fainfo);
             if (gxtype == ChengHuType.ChengHuType_null)
             {
-                str___2 = string.Format(LgManager.GetLgById(StringData.g_string_id_289), info.GetName());
+                parentStr = string.Format(LgManager.GetLgById(StringData.g_string_id_289), info.GetName());
             }
             else
             {
-                str___2 = string.Format(LgManager.GetLgById(StringData.g_string_id_289), PeopleInfoEnum.GetChengHu(gxtype));
+                parentStr = string.Format(LgManager.GetLgById(StringData.g_string_id_289), PeopleInfoEnum.GetChengHu(gxtype));
             }
         }
         else
         {
-            str___0= string.Format(LgManager.GetLgById(StringData.g_string_id_232),
+            birthStr= string.Format(LgManager.GetLgById(StringData.g_string_id_232),
                  backstr ,
                 info.GetName(),
                 childlist.Count);
             ChengHuType gxtype = PeopleInfoEnum.GetTeSuGuanXi(selfinfo, info);
-            str___2 = string.Format(LgManager.GetLgById(StringData.g_string_id_289), PeopleInfoEnum.GetChengHu(gxtype));
+            parentStr = string.Format(LgManager.GetLgById(StringData.g_string_id_289), PeopleInfoEnum.GetChengHu(gxtype));
         }
 
-        str___1 = LgManager.GetLgById(StringData.g_string_id_234);
+        tipsStr = LgManager.GetLgById(StringData.g_string_id_234);
      
         boxinfo.des = UpdateDes();
         boxinfo.onClickEvent = this.BoxClick;
@@ -123,10 +123,9 @@ public class BitrhChildEvent : GameEvent
             }
         }
 
-        string str___7 = string.Format(LgManager.GetLgById(StringData.g_string_id_285), childlivenum, childdeadnum);
+        string liveDeadStr = string.Format(LgManager.GetLgById(StringData.g_string_id_285), childlivenum, childdeadnum);
 
-        string str___8 = string.Format("{0}\n{1}\n({2})\n({3})\n{4}",str___0, childManStr ,str___7, str___2 , str___1 );
-        return str___8;
+        return string.Format("{0}\n{1}\n({2})\n({3})\n{4}",birthStr, childManStr ,liveDeadStr, parentStr , tipsStr );
     }
 
 

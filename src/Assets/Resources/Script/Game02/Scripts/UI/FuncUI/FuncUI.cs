@@ -339,13 +339,11 @@ public class FuncUI : MonoBehaviour, IUIManager
             }
             else if (0f <= changeRate)
             {
-                string testStr22 = string.Format("<color=#db0a0aff>(+{0}%)</color>", (changeRate * 100).ToString("F2"));
-                numtext.text = testStr22;
+                numtext.text = string.Format("<color=#db0a0aff>(+{0}%)</color>", (changeRate * 100).ToString("F2"));
             }
             else
             {
-                string testStr21 = string.Format("<color=#74bc45ff>({0}%)</color>", (changeRate * 100).ToString("F2"));
-                numtext.text = testStr21;
+                numtext.text = string.Format("<color=#74bc45ff>({0}%)</color>", (changeRate * 100).ToString("F2"));
             }
         }
         else
