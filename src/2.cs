@@ -490,7 +490,7 @@ public class WorkInfo : CellDataInfo
             //	天资限制
             int worklvlmax = PeopleInfoEnum.GetWorkMaxLvl();
             float extscale = 3.0f;
-            float aveext = extscale / (float)worklvlmax;
+            float aveext = extscale / worklvlmax;
             int schoolmax = 1 + PeopleInfoEnum.GetSchoolMaxLvl();
             int xuelilvl = value / schoolmax;
             //最大等级随机数、最高学历也会有影响、增加影响系数。

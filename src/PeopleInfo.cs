@@ -1678,7 +1678,7 @@ public class PeopleInfo : CellDataInfo
 
     // 以下是基础属性
     int dateofBirth = 0;
-    const float initAttrValue = (float)78423;
+    const float initAttrValue = 78423f;
     float qingshang = initAttrValue;
     float zhishang = initAttrValue;
     float yanzhi = initAttrValue;

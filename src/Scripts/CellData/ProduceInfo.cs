@@ -209,7 +209,7 @@ public class ProduceInfo : CellDataInfo
         long right = left + danwei;
         int maxlvl = GetMaxGeneLvl();
         templvl = Mathf.Min(maxlvl, templvl);
-        long value = (long)GlobaleData.LinearFunc((float)1, 2, left, right, templvl);
+        long value = (long)GlobaleData.LinearFunc(1f, 2, left, right, templvl);
         value *= wanyuan;
         return value;
     }

@@ -124,7 +124,7 @@ public class RadarMap : Graphic
                 float num = data[i].x;
                 num = Mathf.Max(0, num);
                 num = Mathf.Min(total, num);
-                float t = (float)num / (float)total;
+                float t = (float)num / total;
                 datavectors[i] = GetPosbyIndex(i) * t;
             }
 

@@ -17,11 +17,11 @@ public class OtherGameCell : MonoBehaviour
 
     public void UpdateInfo()
     {
-        Text component = (Text)base.transform.Find("name").GetComponent<Text>();
+        Text component = base.transform.Find("name").GetComponent<Text>();
         component.text = this.gamename;
         string path = string.Format("{0}{1}", "othergame/", this.iconfile);
         Sprite component3 = (Sprite)Resources.Load(path, typeof(Sprite));
-        Image image = (Image)base.transform.Find("icon").GetComponent<Image>();
+        Image image = base.transform.Find("icon").GetComponent<Image>();
         image.sprite = component3;
     }
 

@@ -41,7 +41,7 @@ public class PopBox : MonoBehaviour, IUIManager
         Transform transform2 = transform.Find("btnlist").transform;
         for (int i = 0; i < PopBoxInfo.btnSize; i++)
         {
-            this.funcBtn[i] = (Button)transform2.Find(i.ToString()).GetComponent<Button>();
+            this.funcBtn[i] = transform2.Find(i.ToString()).GetComponent<Button>();
         }
         this.numNode = transform.Find("num").transform;
         this.inputfield = this.numNode.Find("Inputnum").GetComponent<InputField>();

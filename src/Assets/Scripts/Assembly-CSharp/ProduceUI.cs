@@ -26,7 +26,7 @@ public class ProduceUI : MonoBehaviour, IUIManager
 
     public void Init()
     {
-        this.dateScroList = (ScroViewList)base.transform.Find("list").GetComponent<ScroViewList>();
+        this.dateScroList = base.transform.Find("list").GetComponent<ScroViewList>();
         this.dateScroList.InitInfo();
         this.dateScroList.onUpdateDelegate = this.OnUpdateCellInfo;
         this.dateScroList.onClickDelegate = this.DateCellClick;

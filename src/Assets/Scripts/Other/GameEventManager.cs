@@ -389,7 +389,7 @@ public struct CarCell
 
     public long Price()
     {
-        return (long)(this.price * (10000000)); //乘以1000万变成亿
+        return this.price * 10000000; //乘以1000万变成亿
     }
 }
 
@@ -410,6 +410,6 @@ public struct ShaTanCell
 
     public long Price()
     {
-        return (long)(this.price * (10000000)); //乘以1000万变成亿
+        return this.price * 10000000; //乘以1000万变成亿
     }
 }

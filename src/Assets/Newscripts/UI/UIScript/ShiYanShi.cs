@@ -238,7 +238,7 @@ public class ShiYanShi : MonoBehaviour,IUIManager
             if (tempatr != PeoAttr.PeoAttr_count)
             {
                 attrstr = PeopleInfoEnum.PeoAttrName(tempatr);
-                selfinfo.AddPeoAttr(tempatr, (float)addcount);
+                selfinfo.AddPeoAttr(tempatr, addcount);
             }
             else
             {

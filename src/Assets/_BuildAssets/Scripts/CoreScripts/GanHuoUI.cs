@@ -48,13 +48,13 @@ public class GanHuoUI : MonoBehaviour, IUIManager {
 	void OnUpdateCellInfo (ScroViewCell cell, CellDataInfo dataInfo){
 		GanHuoCellInfo info = dataInfo as GanHuoCellInfo;
 
-		Text nameText = cell.transform.Find("name").GetComponent<Text>() as Text;
-		Text desText = cell.transform.Find("des").GetComponent<Text>() as Text;
-		Text tiliText = cell.transform.Find("tili").GetComponent<Text>() as Text;
+		Text nameText = cell.transform.Find("name").GetComponent<Text>();
+		Text desText = cell.transform.Find("des").GetComponent<Text>();
+		Text tiliText = cell.transform.Find("tili").GetComponent<Text>();
 
 		Transform child = cell.transform.Find("icon");
 		
-		Image image = child.Find("Image").GetComponent<Image>() as Image;
+		Image image = child.Find("Image").GetComponent<Image>();
 		
 		Sprite sprite = Resources.Load (info.GetIconFile(),typeof(Sprite)) as Sprite;
 		image.sprite = sprite;

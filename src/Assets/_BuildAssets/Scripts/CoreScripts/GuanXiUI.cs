@@ -170,7 +170,7 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 
 		XiangQinUI.OnPeopleUpdateCell (cell, dataInfo, 1, (int)type);
 
-		Text text1Text = cell.transform.Find("text1").GetComponent<Text>() as Text;
+		Text text1Text = cell.transform.Find("text1").GetComponent<Text>();
 		text1Text.text = string.Format("{0} ({1})", info.GetName(), GetChengHu(info));
 	}
 
