@@ -1606,15 +1606,15 @@ public class FamilyManager {
                 mchildlist.Add(child);
             }       
         }
-        string text0 = LgManager.GetTimeInfo(Game.GameDataManager.Day);
+        string timeStr = LgManager.GetTimeInfo(Game.GameDataManager.Day);
 
-        string text1 = LgManager.GetKeyValue(LgManager.GetLgById(182),GlobaleData.MoneySplit(totaldeposit.ToString()));
-        string text2 = LgManager.GetKeyValue(LgManager.GetLgById(183),GlobaleData.MoneySplit(fpushitemval.ToString()));
-        string text3 = LgManager.GetLgById(184);
-        string text4 = LgManager.GetKeyValue(LgManager.GetLgById(185),GlobaleData.MoneySplit(differencevalue.ToString()));
-        string text5 = string.Format(LgManager.GetLgById(186),fchildlist.Count,mchildlist.Count);
+        string depositStr = LgManager.GetKeyValue(LgManager.GetLgById(182),GlobaleData.MoneySplit(totaldeposit.ToString()));
+        string fangchanStr = LgManager.GetKeyValue(LgManager.GetLgById(183),GlobaleData.MoneySplit(fpushitemval.ToString()));
+        string saleStr = LgManager.GetLgById(184);
+        string eachDepositStr = LgManager.GetKeyValue(LgManager.GetLgById(185),GlobaleData.MoneySplit(differencevalue.ToString()));
+        string childrenStr = string.Format(LgManager.GetLgById(186),fchildlist.Count,mchildlist.Count);
         resultstr = string.Format("{0}\n{1}\n{2}\n{3}\n{4}\n{5}",
-        text0,text1,text2,text3,text4,text5);
+        timeStr,depositStr,fangchanStr,saleStr,eachDepositStr,childrenStr);
 
         //小孩斩出
         for (int i = 0; i < fchildlist.Count; i++)

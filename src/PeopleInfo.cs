@@ -992,8 +992,8 @@ public class PeopleInfo : CellDataInfo
 
         peotype = GetPeopleType(this);
 
-        BigInteger2.BigInteger maybeMoney = (BigInteger2.BigInteger)0;
-        BigInteger2.BigInteger playermaybeMoney = (BigInteger2.BigInteger)0;
+        BigInteger2.BigInteger maybeMoney = 0;
+        BigInteger2.BigInteger playermaybeMoney = 0;
         if (IsCanUse(spou))
         {           
             maybeMoney = quMoney;
@@ -1070,7 +1070,7 @@ public class PeopleInfo : CellDataInfo
             }
 
             float v = c / 100.0f;
-            BigInteger2.BigInteger vv = playermaybeMoney * (BigInteger2.BigInteger)c / (BigInteger2.BigInteger)100;
+            BigInteger2.BigInteger vv = playermaybeMoney * c / 100;
 
             BigInteger2.BigInteger tmpvv =  playermaybeMoney - vv;
             selfinfo.AddMoney(-tmpvv, BillType.BillType_dailylife);

@@ -48,7 +48,7 @@ public class ChengJiuInfo : CellDataInfo
         RewardInfo rewardinfo = GetRewardInfo();
         if(rewardinfo.type == RewardType.RewardType_money)
         {
-            peoinfo.AddMoney((BigInteger2.BigInteger)rewardinfo.rewardvalue, BillType.BillType_othershouru);
+            peoinfo.AddMoney(rewardinfo.rewardvalue, BillType.BillType_othershouru);
         }
         else if(rewardinfo.type == RewardType.RewardType_life)
         {

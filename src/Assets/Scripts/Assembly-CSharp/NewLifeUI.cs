@@ -202,9 +202,9 @@ public class NewLifeUI : MonoBehaviour, IUIManager
     public int GetLeaveTime()
     {
         int cd = this.GetRandomCDByCount(this.randomcount);
-        int num = (int)(Time.realtimeSinceStartup - this.gamebegintime);
-        int num2 = cd - num;
-        return Mathf.Max(num2, 0);
+        int passTime = (int)(Time.realtimeSinceStartup - this.gamebegintime);
+        int leaveTime = cd - passTime;
+        return Mathf.Max(leaveTime, 0);
     }
 
     public void BtnClick(int type)

@@ -17,12 +17,12 @@ public class OtherGameCell : MonoBehaviour
 
     public void UpdateInfo()
     {
-        Text component = base.transform.Find("name").GetComponent<Text>();
-        component.text = this.gamename;
+        Text nameText = base.transform.Find("name").GetComponent<Text>();
+        nameText.text = this.gamename;
         string path = string.Format("{0}{1}", "othergame/", this.iconfile);
-        Sprite component3 = (Sprite)Resources.Load(path, typeof(Sprite));
+        Sprite iconSprite = (Sprite)Resources.Load(path, typeof(Sprite));
         Image image = base.transform.Find("icon").GetComponent<Image>();
-        image.sprite = component3;
+        image.sprite = iconSprite;
     }
 
     public void ClickEvent()

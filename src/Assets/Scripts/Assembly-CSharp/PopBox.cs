@@ -37,13 +37,13 @@ public class PopBox : MonoBehaviour, IUIManager
 
     public void Init()
     {
-        Transform transform = base.transform.Find("plane");
-        Transform transform2 = transform.Find("btnlist").transform;
+        Transform planeTrans = base.transform.Find("plane");
+        Transform btnlistTrans = planeTrans.Find("btnlist").transform;
         for (int i = 0; i < PopBoxInfo.btnSize; i++)
         {
-            this.funcBtn[i] = transform2.Find(i.ToString()).GetComponent<Button>();
+            this.funcBtn[i] = btnlistTrans.Find(i.ToString()).GetComponent<Button>();
         }
-        this.numNode = transform.Find("num").transform;
+        this.numNode = planeTrans.Find("num").transform;
         this.inputfield = this.numNode.Find("Inputnum").GetComponent<InputField>();
         this.numslider = this.numNode.Find("slider").GetComponent<Slider>();
         this.Hide();
@@ -139,14 +139,14 @@ public class PopBox : MonoBehaviour, IUIManager
         for (int i = 0; i < PopBoxInfo.btnSize; i++)
         {
             Button button = this.funcBtn[i];
-            Text component = button.transform.Find("Text").GetComponent<Text>();
+            Text btnText = button.transform.Find("Text").GetComponent<Text>();
             if (info.btnTitle[i] == string.Empty || info.btnTitle[i] == null)
             {
                 button.gameObject.SetActive(value: false);
                 continue;
             }
             button.gameObject.SetActive(value: true);
-            component.text = info.btnTitle[i];
+            btnText.text = info.btnTitle[i];
         }
         this.moneyText.gameObject.SetActive(info.isShowMoney);
         if (info.isShowMoney)

@@ -58,53 +58,53 @@ public class ProduceUI : MonoBehaviour, IUIManager
     {
         PeopleInfo selfInfo = Game.GameDataManager.GetSelfInfo();
         ProduceInfo produceInfo = (ProduceInfo)dataInfo;
-        Transform transform = cell.transform.Find("icon");
-        Image image = transform.Find("Image").GetComponent<Image>();
-        Text text = cell.transform.Find("name").GetComponent<Text>();
-        Text text2 = cell.transform.Find("lvl").GetComponent<Text>();
-        Transform transform2 = cell.transform.Find("lock");
+        Transform iconTrans = cell.transform.Find("icon");
+        Image image = iconTrans.Find("Image").GetComponent<Image>();
+        Text nameText = cell.transform.Find("name").GetComponent<Text>();
+        Text lvlText = cell.transform.Find("lvl").GetComponent<Text>();
+        Transform lockTrans = cell.transform.Find("lock");
         if (!produceInfo.IsUnLock)
         {
-            transform2.gameObject.SetActive(value: true);
-            Button component = transform2.Find("unlock").GetComponent<Button>();
-            Text text3 = component.transform.Find("title").GetComponent<Text>();
-            Text text4 = component.transform.Find("cost").GetComponent<Text>();
-            Text text5 = transform2.Find("des").GetComponent<Text>();
-            text3.text = string.Format(LgManager.GetLgById(372), produceInfo.GetName());
-            text4.text = $"{LgManager.GetLgById(237)} {GlobaleData.MoneySplit(produceInfo.GetUnLockCost().ToString())}";
-            text5.text = LgManager.GetKeyValue(LgManager.GetLgById(377), produceInfo.GetTermString(selfInfo));
+            lockTrans.gameObject.SetActive(value: true);
+            Button unlockBtn = lockTrans.Find("unlock").GetComponent<Button>();
+            Text unlockTitleText = unlockBtn.transform.Find("title").GetComponent<Text>();
+            Text unlockCostText = unlockBtn.transform.Find("cost").GetComponent<Text>();
+            Text lockDesText = lockTrans.Find("des").GetComponent<Text>();
+            unlockTitleText.text = string.Format(LgManager.GetLgById(372), produceInfo.GetName());
+            unlockCostText.text = $"{LgManager.GetLgById(237)} {GlobaleData.MoneySplit(produceInfo.GetUnLockCost().ToString())}";
+            lockDesText.text = LgManager.GetKeyValue(LgManager.GetLgById(377), produceInfo.GetTermString(selfInfo));
             return;
         }
-        transform2.gameObject.SetActive(value: false);
-        text.text = produceInfo.GetName();
+        lockTrans.gameObject.SetActive(value: false);
+        nameText.text = produceInfo.GetName();
         Sprite source = (Sprite)Resources.Load(produceInfo.GetIconFile(), typeof(Sprite));
         image.sprite = source;
         string lvlStr = LgManager.GetLvlStr(produceInfo.GetLevel());
-        string text6 = $"{GlobaleData.MoneySplit(produceInfo.GetProfitMoney().ToString())}/{LgManager.GetLgById(379)}";
-        string keyValue = LgManager.GetKeyValue(LgManager.GetLgById(378), text6);
-        text2.text = $"{lvlStr}\n{keyValue}";
-        Button component2 = cell.transform.Find("uplvl").GetComponent<Button>();
-        Text text7 = component2.transform.Find("title").GetComponent<Text>();
-        Text text8 = component2.transform.Find("cost").GetComponent<Text>();
-        BigInteger upGradeCost = (BigInteger)produceInfo.GetUpGradeCost();
+        string profitStr = $"{GlobaleData.MoneySplit(produceInfo.GetProfitMoney().ToString())}/{LgManager.GetLgById(379)}";
+        string keyValue = LgManager.GetKeyValue(LgManager.GetLgById(378), profitStr);
+        lvlText.text = $"{lvlStr}\n{keyValue}";
+        Button uplvlBtn = cell.transform.Find("uplvl").GetComponent<Button>();
+        Text uplvlTitleText = uplvlBtn.transform.Find("title").GetComponent<Text>();
+        Text uplvlCostText = uplvlBtn.transform.Find("cost").GetComponent<Text>();
+        BigInteger upGradeCost = produceInfo.GetUpGradeCost();
         if (produceInfo.GetMaxGeneLvl() <= produceInfo.GetLevel())
         {
-            component2.gameObject.SetActive(value: false);
+            uplvlBtn.gameObject.SetActive(value: false);
         }
         else
         {
-            component2.gameObject.SetActive(value: true);
+            uplvlBtn.gameObject.SetActive(value: true);
         }
         if (Game.GameDataManager.FamilyM.SelfDespotIsEnough(upGradeCost, showLog: false))
         {
-            text8.color = GlobaleData.GetNormalColor();
+            uplvlCostText.color = GlobaleData.GetNormalColor();
         }
         else
         {
-            text8.color = GlobaleData.GetRedColor();
+            uplvlCostText.color = GlobaleData.GetRedColor();
         }
-        text7.text = LgManager.GetLgById(380);
-        text8.text = GlobaleData.MoneySplit(upGradeCost.ToString());
+        uplvlTitleText.text = LgManager.GetLgById(380);
+        uplvlCostText.text = GlobaleData.MoneySplit(upGradeCost.ToString());
     }
 
     private void DateCellClick(CellDataInfo dateInfo, int type)
@@ -130,7 +130,7 @@ public class ProduceUI : MonoBehaviour, IUIManager
         if (type == -1)
         {
             long upGradeCost = this.selDateInfo.GetUpGradeCost();
-            if (!Game.GameDataManager.FamilyM.SelfDespotIsEnough((BigInteger)upGradeCost, showLog: true))
+            if (!Game.GameDataManager.FamilyM.SelfDespotIsEnough(upGradeCost, showLog: true))
             {
                 return;
             }
@@ -164,10 +164,10 @@ public class ProduceUI : MonoBehaviour, IUIManager
         {
             return 0;
         }
-        BigInteger a = this.selDateInfo.GetUnLockCost();
+        BigInteger unlockCost = this.selDateInfo.GetUnLockCost();
         FamilyManager familyM = Game.GameDataManager.FamilyM;
         PeopleInfo selfInfo = Game.GameDataManager.GetSelfInfo();
-        if (!familyM.SelfDespotIsEnough(a, showLog: true))
+        if (!familyM.SelfDespotIsEnough(unlockCost, showLog: true))
         {
             return 1;
         }
@@ -179,7 +179,7 @@ public class ProduceUI : MonoBehaviour, IUIManager
         Game.GameDataManager.ChengJiuM.ProduceSize++;
         this.selDateInfo.UnLock();
         familyM.AddProduceInfo(this.selDateInfo);
-        familyM.AddSelfMoney(-a, BillType.BillType_dailylife);
+        familyM.AddSelfMoney(-unlockCost, BillType.BillType_dailylife);
         this.UpdateInfo(recordIndex: false);
         string logtext = string.Format(LgManager.GetLgById(374), this.selDateInfo.GetName());
         Game.Instance.LogTextUI.Show(logtext, LogType.LogType_good);
@@ -194,11 +194,11 @@ public class ProduceUI : MonoBehaviour, IUIManager
         }
         long upGradeCost = this.selDateInfo.GetUpGradeCost();
         FamilyManager familyM = Game.GameDataManager.FamilyM;
-        if (!familyM.SelfDespotIsEnough((BigInteger)upGradeCost, showLog: true))
+        if (!familyM.SelfDespotIsEnough(upGradeCost, showLog: true))
         {
             return 1;
         }
-        familyM.AddSelfMoney((BigInteger)(-upGradeCost), BillType.BillType_dailylife);
+        familyM.AddSelfMoney(-upGradeCost, BillType.BillType_dailylife);
         this.BeginUpLvl(isPlayAds: false);
         this.UpdateInfo(recordIndex: false);
         return 0;

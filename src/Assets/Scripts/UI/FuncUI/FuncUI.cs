@@ -447,9 +447,9 @@ public class FuncUI : MonoBehaviour, IUIManager
     {
         FamilyManager familyM = Game.GameDataManager.FamilyM;
         BigInteger2.BigInteger vipsystemnum = 0;
-        if (lirun > (BigInteger2.BigInteger)0)
+        if (lirun > 0)
         {
-            vipsystemnum = lirun * familyM.GetVIPBuffInfo().sellgupiaoprice / (BigInteger2.BigInteger)100;
+            vipsystemnum = lirun * familyM.GetVIPBuffInfo().sellgupiaoprice / 100;
         }
         return vipsystemnum;
     }
@@ -883,7 +883,7 @@ public class FuncUI : MonoBehaviour, IUIManager
             }
             else
             {
-                BigInteger2.BigInteger jichengZilvGet = jichengMPney * JiChengRate(jichengMPney) / (BigInteger2.BigInteger)100;
+                BigInteger2.BigInteger jichengZilvGet = jichengMPney * JiChengRate(jichengMPney) / 100;
                 BigInteger2.BigInteger otherGet = jichengMPney - jichengZilvGet;
                 for (int i = 0; i < count; i++)
                 {
@@ -899,7 +899,7 @@ public class FuncUI : MonoBehaviour, IUIManager
                         {
                             break;
                         }
-                        BigInteger2.BigInteger numotherget = otherGet / (BigInteger2.BigInteger)(count - 1);
+                        BigInteger2.BigInteger numotherget = otherGet / (count - 1);
                         peo.AddMoney(numotherget, BillType.BillType_othershouru);
                         player.AddMoney(-numotherget, BillType.BillType_dailylife);
                     }
@@ -1032,7 +1032,7 @@ public class FuncUI : MonoBehaviour, IUIManager
 
         BigInteger2.BigInteger jichengMPney = player.Deposit;
         int rate = this.JiChengRate(jichengMPney);
-        BigInteger2.BigInteger jichengZilvGet = jichengMPney * rate / (BigInteger2.BigInteger)100;
+        BigInteger2.BigInteger jichengZilvGet = jichengMPney * rate / 100;
         string res = string.Format(LgManager.GetLgById(280), jichengZilv.GetName(), rate, GlobaleData.MoneySplit(jichengZilvGet.ToString()));
 
         return res;
@@ -1040,7 +1040,7 @@ public class FuncUI : MonoBehaviour, IUIManager
 
     int JiChengRate(BigInteger2.BigInteger peomoney)
     {
-        if (peomoney < (BigInteger2.BigInteger)0)
+        if (peomoney < 0)
         {
             return 100;
         }

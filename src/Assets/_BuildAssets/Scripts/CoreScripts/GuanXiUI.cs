@@ -333,9 +333,9 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 			if(type == 0){
 				retPopInfo.des = string.Format(LgManager.GetLgById (199));
 
-				string text = FamilyManager.RandomPeoAttr(selfInfo, 1, 10);
-				string text2 = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, 1);
-				retPopInfo.des += text + text2;
+				string attrStr = FamilyManager.RandomPeoAttr(selfInfo, 1, 10);
+				string haoganStr = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, 1);
+				retPopInfo.des += attrStr + haoganStr;
 			}else if(type == 1){
                 BigInteger2.BigInteger selfMoney = selfInfo.Deposit;
 
@@ -359,9 +359,9 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 
                     selDateInfo.AddMoney(giftMoney, BillType.BillType_dailylife);
 				
-                    string text = FamilyManager.RandomPeoAttr(selfInfo, 1, 20);
-                    string text2 = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, 1, 50);
-                    retPopInfo.des += text + text2;
+                    string attrStr = FamilyManager.RandomPeoAttr(selfInfo, 1, 20);
+                    string haoganStr = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, 1, 50);
+                    retPopInfo.des += attrStr + haoganStr;
 				}
 			}else{
                 if (!Game.Instance.TiLiIsEngouth(GetPeiBanLili()))
@@ -400,14 +400,14 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 					}
 					selfInfo.AddMoney (money, BillType.BillType_dailylife);
 					
-					string text = FamilyManager.RandomPeoAttr(selfInfo, 1, 5);
-					retPopInfo.des += text;
+					string attrStr = FamilyManager.RandomPeoAttr(selfInfo, 1, 5);
+					retPopInfo.des += attrStr;
 				}else{
 					retPopInfo.des = string.Format(LgManager.GetLgById (249), chenghu);
 					
-					string text = FamilyManager.RandomPeoAttr(selfInfo, -1, 80);
-					string text2 = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, -1, 50);
-					retPopInfo.des += text + text2;
+					string attrStr = FamilyManager.RandomPeoAttr(selfInfo, -1, 80);
+					string haoganStr = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, -1, 50);
+					retPopInfo.des += attrStr + haoganStr;
 				}
 			}
 		}else if(pointType == 2) {//子女
@@ -437,9 +437,9 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 				}
 				level = Mathf.Min(level, 20 - selDateInfo.Age());
 				level = Mathf.Max(level, 1);
-				string text = FamilyManager.RandomPeoAttr(selDateInfo, 1, level, null, 1);
-				string text2 = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, 1);
-				retPopInfo.des += text + text2;
+				string attrStr = FamilyManager.RandomPeoAttr(selDateInfo, 1, level, null, 1);
+				string haoganStr = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, 1);
+				retPopInfo.des += attrStr + haoganStr;
 			}else if(type == 1){
                 long wages = selfInfo.GetWages();
                 BigInteger2.BigInteger selfdeps = selfInfo.Deposit;
@@ -499,9 +499,9 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 						}
 						level = Mathf.Min (level, 18 - selDateInfo.Age ());
 						level = Mathf.Max (level, 1);
-						string text = FamilyManager.RandomPeoAttr (selDateInfo, 1, level, null, 1);
-						string text2 = FamilyManager.RandomHaoGanDu (selDateInfo, selfInfo, 1);
-						retPopInfo.des += text + text2;
+						string attrStr = FamilyManager.RandomPeoAttr (selDateInfo, 1, level, null, 1);
+						string haoganStr = FamilyManager.RandomHaoGanDu (selDateInfo, selfInfo, 1);
+						retPopInfo.des += attrStr + haoganStr;
 					}
 				}
 			}else
@@ -532,14 +532,14 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 				if(ri < 80){
 					retPopInfo.des = string.Format(LgManager.GetLgById(305), rencheng);
 					
-					string text = FamilyManager.RandomPeoAttr(selfInfo, 1, 30);
-					string text2 = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, 1, 30);
-					retPopInfo.des += text + text2;
+					string attrStr = FamilyManager.RandomPeoAttr(selfInfo, 1, 30);
+					string haoganStr = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, 1, 30);
+					retPopInfo.des += attrStr + haoganStr;
 				}else{
 					retPopInfo.des = string.Format(LgManager.GetLgById(306), rencheng);
-					string text = FamilyManager.RandomPeoAttr(selfInfo, -1, 30);
-					string text2 = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, -1, 40);
-					retPopInfo.des += text + text2;
+					string attrStr = FamilyManager.RandomPeoAttr(selfInfo, -1, 30);
+					string haoganStr = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, -1, 40);
+					retPopInfo.des += attrStr + haoganStr;
 				}
 			}else{
 				long wages = selDateInfo.GetWages ();
@@ -567,17 +567,17 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
 				}
 				if(b){
 					retPopInfo.des = string.Format(LgManager.GetLgById(309), rencheng);
-					string text = FamilyManager.RandomPeoAttr(selfInfo, -1, 20);
-					string text2 = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, -1, 50);
-					retPopInfo.des += text + text2;
+					string attrStr = FamilyManager.RandomPeoAttr(selfInfo, -1, 20);
+					string haoganStr = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, -1, 50);
+					retPopInfo.des += attrStr + haoganStr;
 				}else{
 					selDateInfo.AddMoney (-giftMoney, BillType.BillType_dailylife);
 					selfInfo.AddMoney (giftMoney, BillType.BillType_dailylife);
 					retPopInfo.des = string.Format(LgManager.GetLgById(308), rencheng, GlobaleData.MoneySplit(giftMoney));
 					
-					string text = FamilyManager.RandomPeoAttr(selfInfo, 1, 30);
-					string text2 = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, -1, 40);
-					retPopInfo.des += text + text2;
+					string attrStr = FamilyManager.RandomPeoAttr(selfInfo, 1, 30);
+					string haoganStr = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, -1, 40);
+					retPopInfo.des += attrStr + haoganStr;
 				}
 			}
 		}

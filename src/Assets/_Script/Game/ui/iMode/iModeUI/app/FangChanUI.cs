@@ -106,7 +106,7 @@ public class FangChanUI : MonoBehaviour, IUIManager
         FamilyManager familyM = Game.GameDataManager.FamilyM;
         PeopleInfo selfinfo = familyM.SelfInfo;
         long price = selDateInfo.GetPrice();
-        if (!familyM.SelfDespotIsEnough((BigInteger)price,true))
+        if (!familyM.SelfDespotIsEnough(price,true))
         {
             return 1;
         }
