@@ -182,7 +182,7 @@ public class WorkInfo : CellDataInfo
         //年底加属性
         if (!peo.IsPlayer())
         {
-            int addattr = UnityEngine.Random.Range(0, 7);
+            int addattr = UnityEngine.Random.Range(0, (int)PeoAttr.PeoAttr_max);
             int rr = UnityEngine.Random.Range(0, 100);
             if (rr < 20)
             {

@@ -118,8 +118,8 @@ public class SchoolInfo : CellDataInfo
         int n_tolcount = UnityEngine.Random.Range(a, b);
 
         List<int> vallist = new List<int>();
-        GlobaleData.FenValue(ref vallist, n_tolcount, 7);
-        for (PeoAttr peoattr = PeoAttr.PeoAttr_qs; (int)peoattr < 7; ++peoattr)
+        GlobaleData.FenValue(ref vallist, n_tolcount, (int)PeoAttr.PeoAttr_max);
+        for (PeoAttr peoattr = PeoAttr.PeoAttr_qs; peoattr < PeoAttr.PeoAttr_max; ++peoattr)
         {
             int curcount = vallist[(int)peoattr];
             if (0 < curcount)
@@ -253,7 +253,7 @@ public class SchoolInfo : CellDataInfo
             info.AddCof(selfinfo, 0);
             info.GetSchoolInfo().CopyInfo(this);
             info.GetSchoolInfo().BeginYear = BeginYear;
-            for (int a = 0; a < 7; ++a)
+            for (int a = 0; a < (int)PeoAttr.PeoAttr_max; ++a)
             {
                 PeoAttr type = (PeoAttr)a;
                 float fumu = selfinfo.GetPeoAttr(type);

@@ -39,7 +39,7 @@ public class PeoAttrNode : MonoBehaviour {
     /* 更新属性 传进来整个人 */
     public void UpdatePeoAttr(PeopleInfo peo) {
 
-        int allnum = 7;
+        int allnum = (int)PeoAttr.PeoAttr_max;
         Vector2[] arr = new Vector2[allnum];/* x 数值 y 最大值 */
 
         for(int i = 0; i < arr.Length; ++i) {

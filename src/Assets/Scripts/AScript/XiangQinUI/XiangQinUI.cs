@@ -1254,7 +1254,7 @@ public class XiangQinUI : MonoBehaviour, IUIManager
         int[] minvalues = new int[] { 50, 80, 100 };
         int[] maxvalues = new int[] { 100, 130, 180 };
 
-        for (int i = 0; i < 7; i++)
+        for (int i = 0; i < (int)PeoAttr.PeoAttr_max; i++)
         {
             PeoAttr tattr = (PeoAttr)i;
             int val = UnityEngine.Random.Range(minvalues[type], maxvalues[type]);
