@@ -787,16 +787,16 @@ public class XiangQinUI : MonoBehaviour, IUIManager
             }
 
             Game.GameDataManager.TargetInfoM.FinishTargetEvent(TargetType.TargetType_yuehui);
-            int catcof = UnityEngine.Random.Range(8, 15);
+            int addcof = UnityEngine.Random.Range(8, 15);
             PopBoxInfo popboxinfo = new PopBoxInfo(string.Empty);
-            popboxinfo.des = string.Format(LgManager.GetLgById(170), desname, catcof);
+            popboxinfo.des = string.Format(LgManager.GetLgById(170), desname, addcof);
             popboxinfo.title = LgManager.GetLgById(102);
             popboxinfo.btnTitle[0] = LgManager.GetLgById(10);
             popboxinfo.isReport = false;
             popboxinfo.isShowClose = false;
             popboxinfo.onClickEvent = PeoFuncBoxClick0;
             Game.Instance.PopBox.Show(popboxinfo);
-            selPeopleInfo.AddCof(selfinfo, catcof);
+            selPeopleInfo.AddCof(selfinfo, addcof);
         }
         else if (type == PeoFuncType.biaobai)
         {
@@ -858,19 +858,19 @@ public class XiangQinUI : MonoBehaviour, IUIManager
             {
 
                 PeopleInfo tempselfinfo = Game.GameDataManager.GetSelfInfo();
-                int catcof = UnityEngine.Random.Range(0, 3);
+                int addcof = UnityEngine.Random.Range(0, 3);
                 PopBoxInfo popboxinfo = new PopBoxInfo(string.Empty);
                 float baby_rate = 100.0f * FamilyManager.GetBirthChildRate(selfinfo, selPeopleInfo, true);
                 popboxinfo.des = string.Format(LgManager.GetLgById(171),
-                desname, baby_rate.ToString("f3"), catcof);
+                desname, baby_rate.ToString("f3"), addcof);
                 popboxinfo.title = LgManager.GetLgById(103);
                 popboxinfo.btnTitle[0] = LgManager.GetLgById(10);
                 popboxinfo.isReport = false;
                 popboxinfo.isShowClose = false;
                 popboxinfo.onClickEvent = PeoFuncBoxClick0;
-                selPeopleInfo.AddCof(selfinfo, catcof);
-                bool bishy = FamilyManager.Qinmi(tempselfinfo, selPeopleInfo, Game.GameDataManager.Day);
-                if (bishy)
+                selPeopleInfo.AddCof(selfinfo, addcof);
+                bool isHuaiYun = FamilyManager.Qinmi(tempselfinfo, selPeopleInfo, Game.GameDataManager.Day);
+                if (isHuaiYun)
                 {
                     popboxinfo.onClickEvent = QinMi_HuaiYun;
                     popboxinfo.isReport = true;
@@ -1105,8 +1105,8 @@ public class XiangQinUI : MonoBehaviour, IUIManager
         selouyutype = type;
         ouyuPeoPle = null;
         InitOuYuPeo();
-        bool isal = (UnityEngine.Random.Range(0, 100) < 70);
-        if (!isal)
+        bool isMeet = (UnityEngine.Random.Range(0, 100) < 70);
+        if (!isMeet)
         {
             Game.GameDataManager.PeopleM.RemovePeople(ouyuPeoPle);
             ouyuPeoPle = null;

@@ -369,19 +369,19 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
                     return 1;
                 }
 
-                int suiu = selDateInfo.Sex ? 40 : 50;
-				int kexi = selDateInfo.GetCof (selfInfo);
-				suiu += kexi - 50;
-				suiu = Mathf.Min (90, suiu);
+                int giveRate = selDateInfo.Sex ? 40 : 50;
+				int cof = selDateInfo.GetCof (selfInfo);
+				giveRate += cof - 50;
+				giveRate = Mathf.Min (90, giveRate);
 
 				long dayRent = selDateInfo.GetWages ();
 				long money = (long)Random.Range (dayRent / 150, dayRent / 100);
 				if (money == 0) {
-					suiu = 10;
+					giveRate = 10;
 					money = Random.Range(1, 10);
 				}
 
-				if(Random.Range(0,100) < suiu){
+				if(Random.Range(0,100) < giveRate){
 					retPopInfo.des = string.Format(LgManager.GetLgById (248), chenghu, GlobaleData.MoneySplit(money));
                     BigInteger2.BigInteger fromMoney = selDateInfo.Deposit;
 					selDateInfo.AddMoney (-money, BillType.BillType_dailylife);
@@ -556,9 +556,9 @@ public class GuanXiUI : MonoBehaviour, IUIManager {
                     b = true;
 				
 				if(!b){
-					int langi = 1 + selDateInfo.GetCof(selfInfo) - 10;
-					langi = Mathf.Min(70, langi);
-					if(Random.Range(0,100) < langi){
+					int acceptRate = 1 + selDateInfo.GetCof(selfInfo) - 10;
+					acceptRate = Mathf.Min(70, acceptRate);
+					if(Random.Range(0,100) < acceptRate){
 						b = false;
 					}else{
 						b = true;
