@@ -172,26 +172,26 @@ public class NewLifeUI : MonoBehaviour, IUIManager
             this.selfbgcell.color = new Color(186f, 241f, 227f, 255f) / 255f;
         }
         this.selnametext.text = LgManager.GetKeyValue(PeopleInfoEnum.GetChengHu(ChengHuType.ChengHuType_self), selfInfo.GetName());
-        string keyValue = LgManager.GetKeyValue(LgManager.GetLgById(5), LgManager.GetSex(selfInfo.Sex));
-        string keyValue2 = LgManager.GetKeyValue(LgManager.GetLgById(127), selfInfo.GetBirthStr());
-        string keyValue3 = LgManager.GetKeyValue(LgManager.GetLgById(346), selfInfo.GetXingZuoName());
-        string keyValue4 = LgManager.GetKeyValue(LgManager.GetLgById(98), PeopleInfoEnum.GetXueLiType(selfInfo.XueLi));
-        this.selfText0.text = $"{keyValue}\n{keyValue2}\n{keyValue3}\n{keyValue4}";
+        string sexStr = LgManager.GetKeyValue(LgManager.GetLgById(5), LgManager.GetSex(selfInfo.Sex));
+        string birthStr = LgManager.GetKeyValue(LgManager.GetLgById(127), selfInfo.GetBirthStr());
+        string xingzuoStr = LgManager.GetKeyValue(LgManager.GetLgById(346), selfInfo.GetXingZuoName());
+        string xueliStr = LgManager.GetKeyValue(LgManager.GetLgById(98), PeopleInfoEnum.GetXueLiType(selfInfo.XueLi));
+        this.selfText0.text = $"{sexStr}\n{birthStr}\n{xingzuoStr}\n{xueliStr}";
         this.selfpeoAttr.UpdatePeoAttr(selfInfo);
-        PeopleInfo peopleInfo = selfInfo.Father();
-        this.fathernametext.text = LgManager.GetKeyValue(PeopleInfoEnum.GetChengHu(ChengHuType.ChengHuType_father), peopleInfo.GetName());
-        string keyValue5 = LgManager.GetKeyValue(LgManager.GetLgById(4), peopleInfo.Age().ToString());
-        string keyValue6 = LgManager.GetKeyValue(LgManager.GetLgById(98), PeopleInfoEnum.GetXueLiType(peopleInfo.XueLi));
-        string keyValue7 = LgManager.GetKeyValue(LgManager.GetLgById(99), peopleInfo.GetWorkTypeName());
-        this.fatherText0.text = $"{keyValue5}\n{keyValue6}\n{keyValue7}";
-        this.fatherpeoAttr.UpdatePeoAttr(peopleInfo);
-        PeopleInfo peopleInfo2 = selfInfo.Mother();
-        this.mothernametext.text = LgManager.GetKeyValue(PeopleInfoEnum.GetChengHu(ChengHuType.ChengHuType_mother), peopleInfo2.GetName());
-        string keyValue8 = LgManager.GetKeyValue(LgManager.GetLgById(4), peopleInfo2.Age().ToString());
-        string keyValue9 = LgManager.GetKeyValue(LgManager.GetLgById(98), PeopleInfoEnum.GetXueLiType(peopleInfo2.XueLi));
-        string keyValue10 = LgManager.GetKeyValue(LgManager.GetLgById(99), peopleInfo2.GetWorkTypeName());
-        this.motherText0.text = $"{keyValue8}\n{keyValue9}\n{keyValue10}";
-        this.motherpeoAttr.UpdatePeoAttr(peopleInfo2);
+        PeopleInfo fatherInfo = selfInfo.Father();
+        this.fathernametext.text = LgManager.GetKeyValue(PeopleInfoEnum.GetChengHu(ChengHuType.ChengHuType_father), fatherInfo.GetName());
+        string fatherAgeStr = LgManager.GetKeyValue(LgManager.GetLgById(4), fatherInfo.Age().ToString());
+        string fatherXueliStr = LgManager.GetKeyValue(LgManager.GetLgById(98), PeopleInfoEnum.GetXueLiType(fatherInfo.XueLi));
+        string fatherWorkStr = LgManager.GetKeyValue(LgManager.GetLgById(99), fatherInfo.GetWorkTypeName());
+        this.fatherText0.text = $"{fatherAgeStr}\n{fatherXueliStr}\n{fatherWorkStr}";
+        this.fatherpeoAttr.UpdatePeoAttr(fatherInfo);
+        PeopleInfo motherInfo = selfInfo.Mother();
+        this.mothernametext.text = LgManager.GetKeyValue(PeopleInfoEnum.GetChengHu(ChengHuType.ChengHuType_mother), motherInfo.GetName());
+        string motherAgeStr = LgManager.GetKeyValue(LgManager.GetLgById(4), motherInfo.Age().ToString());
+        string motherXueliStr = LgManager.GetKeyValue(LgManager.GetLgById(98), PeopleInfoEnum.GetXueLiType(motherInfo.XueLi));
+        string motherWorkStr = LgManager.GetKeyValue(LgManager.GetLgById(99), motherInfo.GetWorkTypeName());
+        this.motherText0.text = $"{motherAgeStr}\n{motherXueliStr}\n{motherWorkStr}";
+        this.motherpeoAttr.UpdatePeoAttr(motherInfo);
     }
 
     public int GetRandomCDByCount(int count)

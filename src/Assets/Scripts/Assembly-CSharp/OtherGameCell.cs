@@ -28,26 +28,26 @@ public class OtherGameCell : MonoBehaviour
     public void ClickEvent()
     {
         MyPlatformType platformType = Game.Instance.PlatformType;
-        string empty = string.Empty;
+        string url = string.Empty;
         switch (platformType)
         {
             case MyPlatformType.Platform_Tap:
-                empty = this.url_tap;
+                url = this.url_tap;
                 break;
             case MyPlatformType.Platform_Ios:
-                empty = this.url_ios;
+                url = this.url_ios;
                 break;
             case MyPlatformType.Platform_haouyou:
-                empty = this.url_haoyou;
+                url = this.url_haoyou;
                 break;
             case MyPlatformType.Platform_4399:
-                empty = this.url_tap;
+                url = this.url_tap;
                 break;
         }
-        if (empty == string.Empty)
+        if (url == string.Empty)
         {
-            empty = this.url_tap;
+            url = this.url_tap;
         }
-        Application.OpenURL(empty);
+        Application.OpenURL(url);
     }
 }

@@ -116,12 +116,12 @@ public class PopBox : MonoBehaviour, IUIManager
 
     public void BtnClickEvent(int nType)
     {
-        int num = 0;
+        int ret = 0;
         if (this.popBoxInfo.onClickEvent != null)
         {
-            num = this.popBoxInfo.onClickEvent(nType);
+            ret = this.popBoxInfo.onClickEvent(nType);
         }
-        if (num == 0)
+        if (ret == 0)
         {
             this.Hide();
         }
@@ -151,8 +151,8 @@ public class PopBox : MonoBehaviour, IUIManager
         this.moneyText.gameObject.SetActive(info.isShowMoney);
         if (info.isShowMoney)
         {
-            string lgById = LgManager.GetLgById(13);
-            this.moneyText.text = string.Format(lgById, LgManager.GetLgById(14), string.Empty);
+            string moneyFormat = LgManager.GetLgById(13);
+            this.moneyText.text = string.Format(moneyFormat, LgManager.GetLgById(14), string.Empty);
         }
         this.closebtn.gameObject.SetActive(info.isShowClose);
         this.numNode.gameObject.SetActive(info.IsShowNumBtn);
