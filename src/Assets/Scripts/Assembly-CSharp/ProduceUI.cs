@@ -146,15 +146,15 @@ public class ProduceUI : MonoBehaviour, IUIManager
         }
         else if (type == -2)
         {
-            PopBoxInfo popBoxInfo2 = new PopBoxInfo(string.Empty);
-            popBoxInfo2.btnTitle[0] = LgManager.GetLgById(10);
-            popBoxInfo2.btnTitle[1] = LgManager.GetLgById(11);
-            popBoxInfo2.title = string.Empty;
-            popBoxInfo2.isReport = false;
-            popBoxInfo2.isShowClose = false;
-            popBoxInfo2.des = string.Format(LgManager.GetLgById(373), this.selDateInfo.GetName(), GlobaleData.MoneySplit(this.selDateInfo.GetUnLockCost().ToString()));
-            popBoxInfo2.onClickEvent = this.UnLockBoxClick;
-            Game.Instance.PopBox.Show(popBoxInfo2, 0);
+            PopBoxInfo popBoxInfo = new PopBoxInfo(string.Empty);
+            popBoxInfo.btnTitle[0] = LgManager.GetLgById(10);
+            popBoxInfo.btnTitle[1] = LgManager.GetLgById(11);
+            popBoxInfo.title = string.Empty;
+            popBoxInfo.isReport = false;
+            popBoxInfo.isShowClose = false;
+            popBoxInfo.des = string.Format(LgManager.GetLgById(373), this.selDateInfo.GetName(), GlobaleData.MoneySplit(this.selDateInfo.GetUnLockCost().ToString()));
+            popBoxInfo.onClickEvent = this.UnLockBoxClick;
+            Game.Instance.PopBox.Show(popBoxInfo, 0);
         }
     }
 
